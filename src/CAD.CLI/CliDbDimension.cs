@@ -1,0 +1,12 @@
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.Primitives;
+using Prisarix.CadInterop.Objects.Primitives.Dimensions;
+using Prisarix.CadInterop.Objects.Primitives.Entries;
+using Prisarix.CadInterop.Objects.Primitives.MText;
+
+namespace Prisarix.CadInterop.CLI;
+
+internal unsafe partial class CliDbDimension : CliDbEntity, IDbDimension
+{
+	private IGateDbDimension* m_dimension;
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Prisarix.CadInterop.Objects.CustomObjects;
+using Prisarix.CadInterop.Objects.Primitives;
+using Prisarix.CadInterop.Services;
+using Prisarix.Scaffolding;
+
+namespace Prisarix.CadInterop
+{
+    internal sealed class CadDbObjectInheritorRegisterInternal: Disposable, ICadDbObjectInheritorRegister
+    {
+        private List<CreateCadDbObjectDelegate> m_createCadDbObjectDelegates = new List<CreateCadDbObjectDelegate>();
+        private List<CreateCadDbEntityDelegate> m_createCadDbEntityDelegates = new List<CreateCadDbEntityDelegate>();
+        private unsafe Native.ICadDbObjectInheritorRegister* m_inheritorRegister;
+        private ICadPrimitivesFactoryInternal m_cadPrimitivesFactoryInternal;
+        private CadObjectDescriptorKeeper m_cadObjectDescriptorKeeper;
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        private unsafe delegate IGateCadDbObject* CreateCadDbObjectDelegate();
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        private unsafe delegate IGateCadDbEntity* CreateCadDbEntityDelegate();
+
+        internal unsafe CadDbObjectInheritorRegisterInternal(Native.ICadDbObjectInheritorRegister* inheritorRegister,
+        ICadPrimitivesFactoryInternal cadPrimitivesFactoryInternal,
+        CadObjectDescriptorKeeper cadObjectDescriptorKeeper)
+        {
+            m_inheritorRegister = inheritorRegister;
+            m_cadPrimitivesFactoryInternal = cadPrimitivesFactoryInternal;
+            m_cadObjectDescriptorKeeper = cadObjectDescriptorKeeper;
+
+            bool constructed = false;
+            try
+            {
+                Guard.ThrowIf.Argument.IsNullPointer(inheritorRegister, nameof(inheritorRegister));
+                Guard.ThrowIf.Argument.IsNull(cadPrimitivesFactoryInternal, nameof(cadPrimitivesFactoryInternal));
+                Guard.ThrowIf.Argument.IsNull(cadObjectDescriptorKeeper, nameof(cadObjectDescriptorKeeper));
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    Dispose(true);
+                }
+            }
+        }
+
+
+
+    }
+}

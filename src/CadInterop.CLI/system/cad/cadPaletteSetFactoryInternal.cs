@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+
+using Prisarix.CadInterop.CadPalettes;
+using Prisarix.Scaffolding;
+
+namespace Prisarix.CadInterop
+{
+    internal sealed class CadPaletteSetFactoryInternal : Disposable, ICadPaletteSetFactory
+    {
+        private unsafe Native.ICadPaletteSetFactory* m_factory;
+        private Dictionary<nint, CadPaletteSet> m_paletteSets;
+        internal unsafe CadPaletteSetFactoryInternal(Native.ICadPaletteSetFactory* factory)
+        {
+            m_factory = factory;
+            m_paletteSets = new Dictionary<nint, CadPaletteSet>();
+            bool constructed = false;
+            try
+            {
+            
+                Guard.ThrowIf.Argument.IsNullPointer(factory, nameof(factory));
+                constructed = true;
+            }
+            finally
+            {
+                if(!constructed)
+                {
+                    Dispose(true);
+                }
+            }
+        }
+
+        protected sealed override unsafe void FreeUnmanagedResources()
+        {
+            if(m_factory!=null)
+            {
+                CadPaletteSet[] paletteSets = new CadPaletteSet[m_paletteSets.Count];
+                m_paletteSets.Values.CopyTo(paletteSets, 0);
+                for (int i = 0; i < paletteSets.Length; i++)
+                {
+                    paletteSets[i]?.Dispose();
+                }
+                m_factory = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using Prisarix.CadInterop.Services;
+using Prisarix.CadInterop;
+using Native = CLI;
+using Prisarix.Scaffolding;
+
+internal unsafe sealed class CadCommandLineManagerInternal : Disposable, ICadCommandLineManagerInternal
+{
+    private Native.IGateDocManager *m_nativeDocManager;
+    private IPrisarixDispatcher m_dispatcher;
+
+    internal CadCommandLineManagerInternal(CLI.IGateDocManager* nativeDocManager,
+        IPrisarixDispatcher dispatcher)
+    {
+        this.m_nativeDocManager = nativeDocManager;
+        this.m_dispatcher = dispatcher;
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNullPointer(nativeDocManager, "nativeDocManager");
+            Guard.ThrowIf.Argument.IsNull(dispatcher, "dispatcher");
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using Prisarix.CadInterop.Services;
+using Prisarix.CadInterop.Objects.Primitives;
+
+using Prisarix.CadInterop;
+using Prisarix.Scaffolding;
+
+internal sealed class CurrentDocumentSwitcherInternal : Disposable, ICurrentDocumentSwitcher
+{
+    private CliDocManager m_docManager;
+
+    internal CurrentDocumentSwitcherInternal(CliDocManager docManager)
+    {
+        m_docManager = docManager;
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNull(docManager, "docManager");
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                this.Dispose(true);
+        }
+    }
+
+    #region ICurrentDocumentSwitcher Members
+
+    public ICurrentDocumentCookie WorkWith(ICadDocument document)
+    {
+        Guard.ThrowIf.Argument.IsNull(document, "document");
+        this.ThrowIfDisposed();
+        CadDocument previousCurrentDocument = m_docManager.CurrentDocument();
+        return new CurrentDocumentCookie((CadDocument)document, previousCurrentDocument);
+    }
+
+    #endregion
+}

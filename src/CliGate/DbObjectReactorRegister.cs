@@ -1,0 +1,84 @@
+using System;
+using Prisarix;
+using Native = CLI;
+using Prisarix.Scaffolding;
+using Prisarix.CadInterop.Exceptions;
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Services;
+using System.Collections.Generic;
+using Prisarix.CadInterop.Reactors.ObjectReactors;
+using Prisarix.CadInterop.Objects.Primitives;
+using System.Runtime.InteropServices;
+using Prisarix.CadInterop;
+
+internal unsafe sealed class DbObjectReactorRegisterInternal : Disposable, IDbObjectReactorRegister
+{
+    private Native.IDbObjectReactorListenerRegister *m_listenerRegister;
+    private CliDbObjectReactorFactory m_cliDbObjectReactorFactory;
+    private Dictionary<ICadDbObjectReadOnly, DbObjectReactorWrapper> m_registeredReactors;
+    private Dictionary<ICadDbObjectReadOnly, DeleteCallbackDelegate> m_registeredDeleteCallbacks;
+
+    internal DbObjectReactorRegisterInternal(
+        Native.IDbObjectReactorListenerRegister *listenerRegister,
+        CliDbObjectReactorFactory cliDbObjectReactorFactory)
+    {
+        this.m_listenerRegister = listenerRegister;
+        this.m_cliDbObjectReactorFactory = cliDbObjectReactorFactory;
+        m_registeredReactors = new Dictionary<ICadDbObjectReadOnly, DbObjectReactorWrapper>();
+        m_registeredDeleteCallbacks = new Dictionary<ICadDbObjectReadOnly, DeleteCallbackDelegate>();
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNullPointer(listenerRegister, "listenerRegister");
+            Guard.ThrowIf.Argument.IsNull(cliDbObjectReactorFactory, "cliDbObjectReactorFactory");
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+
+    protected override sealed void FreeManagedResources()
+    {
+
+        if (m_registeredReactors.Count > 0)
+            throw new System.InvalidOperationException("Some reactors are still registered");
+    }
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    private delegate void DeleteCallbackDelegate(Native.IDbObjectReactor* reactor);
+
+    internal void RemoveWrapper(Native.IDbObjectReactor *reactor)
+    {
+        ICadDbObjectReadOnly key = null;
+        Native.DbObjectReactor *cliReactor = null;
+        Guard.ThrowIf.Argument.IsNullPointer(reactor, "reactor");
+        ThrowIfDisposed();
+        using (Dictionary<ICadDbObjectReadOnly, DbObjectReactorWrapper>.Enumerator enumerator = m_registeredReactors.GetEnumerator())
+        {
+            while (enumerator.MoveNext())
+            {
+                KeyValuePair<ICadDbObjectReadOnly, DbObjectReactorWrapper> entry = enumerator.Current;
+                var temp = entry.Value;
+                if (temp.CliReactor() == reactor)
+                {
+                    cliReactor = temp.CliReactor();
+                    key = entry.Key;
+                    break;
+                }
+            }
+        }
+        if (cliReactor != null)
+        {
+            m_registeredReactors.Remove(key);
+            m_registeredDeleteCallbacks.Remove(key);
+            m_cliDbObjectReactorFactory.Delete(cliReactor);
+        }
+        else
+        {
+            throw new System.InvalidOperationException("Can't find cli reactor in registered reactors");
+        }
+    }
+}

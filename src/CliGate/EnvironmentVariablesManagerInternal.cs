@@ -1,0 +1,27 @@
+using Native = CLI;
+
+using Prisarix.CadInterop;
+using Prisarix.Scaffolding;
+
+using Prisarix.CadInterop.Services;
+
+internal unsafe sealed class EnvironmentVariablesManagerInternal : Disposable, IEnvironmentVariablesManager
+{
+    private Native.IEnvironmentVariablesManager *m_variablesManager;
+
+internal EnvironmentVariablesManagerInternal(Native.IEnvironmentVariablesManager *variablesManager)
+    {
+	this.m_variablesManager = variablesManager;
+        var needsDispose = false;
+        try
+        {
+	        Guard.ThrowIf.Argument.IsNullPointer(variablesManager, "variablesManager");
+            needsDispose = true;
+	    }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+}

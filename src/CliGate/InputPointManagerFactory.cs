@@ -1,0 +1,36 @@
+using Prisarix.CadInterop.Services;
+using Prisarix.CadInterop;
+using Prisarix.Common.Logging;
+using Prisarix.Scaffolding;
+
+internal class InputPointManagerFactory : Disposable, IInputPointManagerFactory
+{
+    private ICadDocumentCachingFactory m_cadDocumentCachingFactory;
+    private CadEnvironmentInternalProvider m_environmentProvider;
+    private ILogger m_logger;
+
+    internal InputPointManagerFactory(CadEnvironmentInternalProvider environmentProvider, ILogger logger)
+    {
+        this.m_environmentProvider = environmentProvider;
+        this.m_logger = logger;
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNull(environmentProvider, "environmentProvider");
+            Guard.ThrowIf.Argument.IsNull(logger, "logger");
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+
+    internal void SetCadDocumentCachingFactory(ICadDocumentCachingFactory cadDocumentCachingFactory)
+    {
+        Guard.ThrowIf.Argument.IsNull(cadDocumentCachingFactory, "cadDocumentCachingFactory");
+        ThrowIfDisposed();
+        m_cadDocumentCachingFactory = cadDocumentCachingFactory;
+    }
+}

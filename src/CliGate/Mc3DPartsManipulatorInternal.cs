@@ -1,0 +1,26 @@
+using Prisarix.CadInterop.ParametricModeling;
+using Prisarix.Common.Logging;
+using Prisarix.CadInterop;
+using Prisarix.Scaffolding;
+using Native = CLI;
+
+internal unsafe class Mc3DPartsManipulatorInternal : Disposable, IMc3DPartsManipulator
+{
+    private Native.IMc3DPartsManipulator *m_mc3DPartsManipulator;
+
+    internal Mc3DPartsManipulatorInternal(Native.IMc3DPartsManipulator *mc3DPartsManipulator)
+    {
+        this.m_mc3DPartsManipulator = mc3DPartsManipulator;
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNullPointer(mc3DPartsManipulator, "mc3DPartsManipulator");
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using Prisarix;
+using Prisarix.CadInterop;
+using Prisarix.CadInterop.Selecting;
+using Prisarix.CadInterop.Services;
+using Prisarix.CadInterop.Exceptions;
+using Prisarix.Common.Logging;
+using Prisarix.Scaffolding;
+
+internal sealed class SelectionSetManagerFactory : Disposable, ISelectionSetManagerFactory
+{
+    private CadEnvironmentInternalProvider m_environmentProvider;
+    private ILogger m_logger;
+    private ICadDatabaseCachingFactory m_cadDatabaseCachingFactory;
+
+    internal SelectionSetManagerFactory(CadEnvironmentInternalProvider environmentProvider, ILogger logger,
+        ICadDatabaseCachingFactory cadDatabaseCachingFactory)
+    {
+        this.m_environmentProvider = environmentProvider;
+        this.m_logger = logger;
+        this.m_cadDatabaseCachingFactory = cadDatabaseCachingFactory;
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNull(environmentProvider, "environmentProvider");
+            Guard.ThrowIf.Argument.IsNull(logger, "logger");
+            Guard.ThrowIf.Argument.IsNull(cadDatabaseCachingFactory, "cadDatabaseCachingFactory");
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+                  
+}

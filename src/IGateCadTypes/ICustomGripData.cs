@@ -1,0 +1,23 @@
+using Prisarix.CadInterop;
+using Native;
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.Primitives;
+using CLI;
+using System.Runtime.CompilerServices;
+using Prisarix.CadInterop.Objects.Primitives.Decorators;
+using System.Runtime.InteropServices;
+using Prisarix.CadInterop.Attributes;
+using Prisarix.CadInterop.Objects.Dimensions;
+using Prisarix.CadInterop.Objects.Entities;
+using System.Drawing;
+using Prisarix.CadInterop.Wrapper;
+using Prisarix.Scaffolding;
+
+namespace CLI;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct ICustomGripData
+{
+    private long _alignment;
+}

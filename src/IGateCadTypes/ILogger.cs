@@ -1,0 +1,21 @@
+using Prisarix.CadInterop;
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.Primitives;
+using Prisarix.CadInterop.Wrapper;
+using Prisarix.Scaffolding;
+using Prisarix.CadInterop.Objects.Primitives.Decorators;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Prisarix.CadInterop.Attributes;
+using Prisarix.CadInterop.Objects.Dimensions;
+using Prisarix.CadInterop.Objects.Entities;
+using System.Drawing;
+
+namespace CLI;
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct ILogger
+{
+    private long _alignment;
+}

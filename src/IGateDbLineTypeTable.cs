@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 48)]
+internal struct IGateDbLineTypeTable
+{
+    private long _alignment;
+}

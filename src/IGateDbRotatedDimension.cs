@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 56)]
+internal struct IGateDbRotatedDimension
+{
+    private long _alignment;
+}

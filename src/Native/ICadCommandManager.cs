@@ -1,0 +1,12 @@
+using Prisarix.CadInterop;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Native;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct ICadCommandManager
+{
+    private long _alignment;
+}

@@ -1,0 +1,20 @@
+using Prisarix.CadInterop;
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.Primitives;
+using CLI;
+using System.Runtime.CompilerServices;
+using Prisarix.CadInterop.Objects.Primitives.Decorators;
+using System.Runtime.InteropServices;
+using Prisarix.CadInterop.Attributes;
+using Prisarix.CadInterop.Objects.Dimensions;
+using Prisarix.CadInterop.Objects.Entities;
+using System.Drawing;
+
+namespace Native;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct ICustomOsnapActivator
+{
+    private long _alignment;
+}

@@ -1,0 +1,3 @@
+using Native;
+
+internal unsafe delegate IDocumentIterator* NewDocumentIteratorDelegate();

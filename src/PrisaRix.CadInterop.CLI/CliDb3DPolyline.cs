@@ -1,0 +1,28 @@
+using Prisarix.CadInterop.Extensions;
+using Prisarix.CadInterop.Objects.Primitives;
+using Prisarix.CadInterop.Objects.Primitives.Entries;
+using Prisarix.CadInterop.Objects.Primitives.Entries.Db3DPolylineEntries;
+using Prisarix.CadInterop.Objects.Primitives.Extensions;
+
+using static Prisarix.CadInterop.Api;
+
+namespace Prisarix.CadInterop;
+
+internal sealed unsafe class CliDb3DPolyline : CliDbCurve, IDb3DPolylineInternal
+{
+    Db3DPolylineEntryFactory? m_polylineEntryFactory;
+    IDb3DPolylineEntryFactoryProvider m_polylineEntryFactoryProvider = null!;
+    IGateDb3DPolyline* m_polyline;
+
+    #region Entry
+    public CadDbEntryBase<T> NewEntry<T>() where T: class, IDb3DPolylineVertex => (m_polylineEntryFactory ??= m_polylineEntryFactoryProvider.Provide()).Create<T>(this);
+
+    protected sealed override void OnLastClose()
+    {
+        m_polylineEntryFactory?.Dispose();
+        m_polylineEntryFactory = null;
+
+        base.OnLastClose();
+    }
+    #endregion
+}

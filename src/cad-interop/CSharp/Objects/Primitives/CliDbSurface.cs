@@ -1,0 +1,11 @@
+namespace Prisarix.CadInterop.Objects.Primitives;
+
+using Prisarix.CadInterop;
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.Native;
+using Prisarix.Scaffolding.PInvoke;
+
+internal sealed unsafe class CliDbSurface : CliDbEntity, IDbSurfaceInternal
+{
+    private IGateDbSurface* m_surface;
+}

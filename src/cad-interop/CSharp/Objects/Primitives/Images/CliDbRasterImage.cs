@@ -1,0 +1,11 @@
+namespace Prisarix.CadInterop.Objects.Primitives.Images;
+
+using Prisarix.CadInterop;
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.Native;
+using Prisarix.Scaffolding.PInvoke;
+
+internal unsafe class CliDbRasterImage : CliDbImage, IDbRasterImageInternal
+{
+    private IGateDbRasterImage* m_dbRasterImage;
+}

@@ -1,0 +1,33 @@
+namespace Prisarix.CadInterop.Objects.Primitives.MText;
+
+using Prisarix.CadInterop;
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.Native;
+using Prisarix.Scaffolding;
+
+internal sealed unsafe class MTextInternal : Disposable, IMTextInternal
+{
+    private IDbMTextCookie* m_mTextCookie;
+    private IDbMTextCookieFactory* m_dbMTextCookieFactory;
+
+    internal MTextInternal(IDbMTextCookie* mTextCookie, IDbMTextCookieFactory* dbMTextCookieFactory)
+    {
+        m_mTextCookie = mTextCookie;
+        m_dbMTextCookieFactory = dbMTextCookieFactory;
+        var result = false;
+
+        try
+        {
+            Guard.ThrowIf.Argument.IsNullPointer(mTextCookie, nameof(mTextCookie));
+            Guard.ThrowIf.Argument.IsNullPointer(dbMTextCookieFactory, nameof(dbMTextCookieFactory));
+            result = true;
+        }
+        finally
+        {
+            if (!result)
+            {
+                base.Dispose(true);
+            }
+        }
+    }
+}

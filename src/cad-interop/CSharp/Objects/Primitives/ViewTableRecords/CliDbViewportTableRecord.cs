@@ -1,0 +1,12 @@
+namespace Prisarix.CadInterop.Objects.Primitives.ViewTableRecords;
+
+using System.Diagnostics.CodeAnalysis;
+using Prisarix.CadInterop;
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.Native;
+using Prisarix.Scaffolding.PInvoke;
+
+internal unsafe class CliDbViewportTableRecord : CliDbAbstractViewTableRecord, IDbViewportTableRecordInternal
+{
+    private IGateDbViewportTableRecord* m_viewportTableRecord;
+}

@@ -1,0 +1,48 @@
+using Prisarix.CadInterop.Objects.Primitives;
+
+namespace Prisarix.CadInterop.CLI
+{
+    internal sealed class ApplicationDelegateHelper
+    {
+        #region Members
+
+        private ApplicationContextDelegate m_delegate;
+        private ICadDocument m_document;
+
+        #endregion Members
+
+        #region Ctor
+
+        public ApplicationDelegateHelper(ApplicationContextDelegate applicationDelegate, ICadDocument document)
+        {
+            m_delegate = applicationDelegate;
+            m_document = document;
+        }
+
+        #endregion Ctor
+
+        #region Methods
+
+        public void Invoke()
+        {
+            ICadDocument doc = m_document;
+
+            if (doc != null)
+            {
+                CadDocumentCookie cookie = new CadDocumentCookie(doc, true);
+
+                ApplicationState context = new ApplicationState(cookie);
+
+                m_delegate(context);
+            }
+            else
+            {
+                ApplicationState context = new ApplicationState(null);
+
+                m_delegate(context);
+            }
+        }
+
+        #endregion Methods
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Prisarix.CadInterop.CLI
+{
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    internal struct GateOnMouseClickedDelegates
+    {
+        private long m_data;
+    }
+}

@@ -1,0 +1,9 @@
+using Prisarix.CadInterop.Objects.Primitives;
+
+namespace Prisarix.CadInterop.CLI
+{
+    internal interface ICadDatabaseCachingFactory
+    {
+        unsafe ICadDatabase Get(IGateCadDatabase* database);
+    }
+}

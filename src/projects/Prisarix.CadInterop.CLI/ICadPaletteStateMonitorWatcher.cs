@@ -1,0 +1,7 @@
+namespace Prisarix.CadInterop.CLI
+{
+    internal interface ICadPaletteStateMonitorWatcher
+    {
+        void OnSizeChanged(int width, int height);
+    }
+}
