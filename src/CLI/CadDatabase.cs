@@ -23,6 +23,43 @@ internal sealed class CliCadDatabase : Disposable, ICadDatabase
     private DatabaseReactorFactory m_databaseReactorFactory;
     #endregion
 
+    #region Initialization and termination
+    /// <param name="database">Native database</param>
+    /// <param name="id">Database id</param>
+    /// <param name="managedDatabaseReactor">Managed part of the database reactor</param>
+    /// <param name="cliDatabaseReactor">Native database reactor, watching the database</param>
+    /// <param name="databaseReactorFactory">Factory that made the native reactor</param>
+    internal unsafe CliCadDatabase(IGateCadDatabase* database, CadDatabaseId id,
+        DatabaseReactorInternal managedDatabaseReactor, CLI.IDatabaseReactor* cliDatabaseReactor,
+        DatabaseReactorFactory databaseReactorFactory)
+    {
+        m_database = database;
+        m_id = id;
+        m_managedDatabaseReactor = managedDatabaseReactor;
+        m_cliDatabaseReactor = cliDatabaseReactor;
+        m_databaseReactorFactory = databaseReactorFactory;
+
+        // When exception occurs in constructor dispose must be called
+        // to unwind all initialized members.
+        bool completed = false;
+        try
+        {
+            ThrowIf.Argument.IsNullPointer(database, "database");
+            ThrowIf.Argument.IsNull<DatabaseReactorInternal>(managedDatabaseReactor, "managedDatabaseReactor");
+            ThrowIf.Argument.IsNullPointer(cliDatabaseReactor, "cliDatabaseReactor");
+            ThrowIf.Argument.IsNull<DatabaseReactorFactory>(databaseReactorFactory, "databaseReactorFactory");
+            completed = true;
+        }
+        finally
+        {
+            if (!completed)
+            {
+                Dispose(true);
+            }
+        }
+    }
+    #endregion
+
     #region Methods
     protected sealed override unsafe void FreeUnmanagedResources()
     {

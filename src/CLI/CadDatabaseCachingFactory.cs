@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 using Guard;
 
 using Prisarix.Scaffolding;
@@ -12,6 +15,7 @@ internal class CadDatabaseCachingFactory : Disposable, ICadDatabaseCachingFactor
 {
     #region Fields
     private ICadDatabaseFactory m_cadDatabaseFactory;
+    private Dictionary<nint, ICadDatabase> m_databases = new Dictionary<nint, ICadDatabase>();
     #endregion
 
     #region Initialization and termination
@@ -35,6 +39,41 @@ internal class CadDatabaseCachingFactory : Disposable, ICadDatabaseCachingFactor
                 Dispose(true);
             }
         }
+    }
+    #endregion
+
+    #region ICadDatabaseCachingFactory implementation
+    public unsafe ICadDatabase Get(IGateCadDatabase* database)
+    {
+        ThrowIfDisposed();
+        ThrowIf.Argument.IsNullPointer(database, "database");
+
+        if (!m_databases.TryGetValue((nint)database, out ICadDatabase cadDatabase))
+        {
+            cadDatabase = m_cadDatabaseFactory.Create(database);
+            m_databases.Add((nint)database, cadDatabase);
+        }
+        return cadDatabase;
+    }
+    #endregion
+
+    #region Methods
+    /// <summary>The CAD destroyed the database: its wrapper is disposed and no longer given out.</summary>
+    internal unsafe void Remove(IGateCadDatabase* database)
+    {
+        if (m_databases.Remove((nint)database, out ICadDatabase cadDatabase))
+        {
+            ((IDisposable)cadDatabase).Dispose();
+        }
+    }
+
+    protected override void FreeManagedResources()
+    {
+        foreach (ICadDatabase cadDatabase in m_databases.Values)
+        {
+            ((IDisposable)cadDatabase).Dispose();
+        }
+        m_databases.Clear();
     }
     #endregion
 }

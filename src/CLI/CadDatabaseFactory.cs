@@ -56,4 +56,36 @@ internal class CadDatabaseFactory : Disposable, ICadDatabaseFactory
         m_databaseReactorFactory = databaseReactorFactory;
     }
     #endregion
+
+    #region ICadDatabaseFactory implementation
+    /// <summary>Wraps the native database with its reactors: the managed one that keeps the plug-in's
+    /// reactors and the native one, made by the database reactor factory, that the CAD calls.</summary>
+    public unsafe ICadDatabase Create(IGateCadDatabase* database)
+    {
+        ThrowIfDisposed();
+        ThrowIf.Argument.IsNullPointer(database, "database");
+        ThrowIf.Field.IsNull(m_databaseReactorFactory, "m_databaseReactorFactory");
+
+        DatabaseReactorInternal managedDatabaseReactor = new DatabaseReactorInternal();
+        CLI.IDatabaseReactor* cliDatabaseReactor = null;
+        try
+        {
+            cliDatabaseReactor = m_databaseReactorFactory.Create(managedDatabaseReactor);
+            Prisarix.CadInterop.Throw.IfFail(global::Module1.IGateCadDatabase_AddReactor(database, cliDatabaseReactor));
+        }
+        catch
+        {
+            managedDatabaseReactor.Dispose();
+            if (cliDatabaseReactor != null)
+            {
+                m_databaseReactorFactory.Delete(cliDatabaseReactor);
+            }
+            throw;
+        }
+
+        // The database deletes both reactors when it is disposed, also when its construction fails.
+        return new CliCadDatabase(database, new CadDatabaseId(global::Module1.IGateCadDatabase_Id(database)),
+            managedDatabaseReactor, cliDatabaseReactor, m_databaseReactorFactory);
+    }
+    #endregion
 }

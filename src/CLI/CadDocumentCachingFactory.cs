@@ -2,6 +2,8 @@ using Guard;
 
 using Prisarix.Scaffolding;
 
+using System.Collections.Generic;
+
 using Prisarix.CadInterop;
 using Prisarix.CadInterop.Objects.Primitives;
 
@@ -9,6 +11,8 @@ internal class CadDocumentCachingFactory : Disposable, ICadDocumentCachingFactor
 {
     #region Fields
     private ICadDocumentFactory m_cadDocumentFactory;
+    private Dictionary<nint, CadDocument> m_documents = new Dictionary<nint, CadDocument>();
+    private List<CadDocument> m_closedDocuments = new List<CadDocument>();
     #endregion
 
     #region Initialization and termination
@@ -32,6 +36,44 @@ internal class CadDocumentCachingFactory : Disposable, ICadDocumentCachingFactor
                 Dispose(true);
             }
         }
+    }
+    #endregion
+
+    #region ICadDocumentCachingFactory implementation
+    public unsafe CadDocument Get(Native.ICadDocument* nativeDocument)
+    {
+        ThrowIfDisposed();
+        ThrowIf.Argument.IsNullPointer(nativeDocument, "nativeDocument");
+
+        if (!m_documents.TryGetValue((nint)nativeDocument, out CadDocument document))
+        {
+            document = m_cadDocumentFactory.Create(nativeDocument);
+            m_documents.Add((nint)nativeDocument, document);
+        }
+        return document;
+    }
+    #endregion
+
+    #region Methods
+    /// <summary>The CAD destroyed the document: it is closed and no longer given out.</summary>
+    internal unsafe void Remove(Native.ICadDocument* nativeDocument)
+    {
+        if (m_documents.Remove((nint)nativeDocument, out CadDocument document))
+        {
+            document.WasClosed();
+            m_closedDocuments.Add(document);
+        }
+    }
+
+    protected override void FreeManagedResources()
+    {
+        foreach (CadDocument document in m_documents.Values)
+        {
+            document.Dispose();
+        }
+        m_documents.Clear();
+        m_closedDocuments.ForEach(document => document.Dispose());
+        m_closedDocuments.Clear();
     }
     #endregion
 }

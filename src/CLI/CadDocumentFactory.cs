@@ -8,7 +8,7 @@ using Prisarix.CadInterop.Objects.Primitives;
 internal class CadDocumentFactory : Disposable, ICadDocumentFactory
 {
     #region Fields
-    private IInputPointManagerCachingFactory m_inputPointManagerCachingFactory;
+    private Prisarix.CadInterop.IInputPointManagerCachingFactory m_inputPointManagerCachingFactory;
     private ICadDatabaseCachingFactory m_cadDatabaseCachingFactory;
     private ISelectionSetManagerFactory m_selectionSetManagerFactory;
     #endregion
@@ -18,7 +18,7 @@ internal class CadDocumentFactory : Disposable, ICadDocumentFactory
     /// <param name="cadDatabaseCachingFactory">Cad database caching factory</param>
     /// <param name="selectionSetManagerFactory">Selection set manager factory</param>
     internal CadDocumentFactory( 
-        IInputPointManagerCachingFactory inputPointManagerCachingFactory, 
+        Prisarix.CadInterop.IInputPointManagerCachingFactory inputPointManagerCachingFactory, 
         ICadDatabaseCachingFactory cadDatabaseCachingFactory,
         ISelectionSetManagerFactory selectionSetManagerFactory)
     {
@@ -31,7 +31,7 @@ internal class CadDocumentFactory : Disposable, ICadDocumentFactory
         bool completed = false;
         try
         {
-            ThrowIf.Argument.IsNull<IInputPointManagerCachingFactory>(inputPointManagerCachingFactory, "inputPointManagerCachingFactory");
+            ThrowIf.Argument.IsNull<Prisarix.CadInterop.IInputPointManagerCachingFactory>(inputPointManagerCachingFactory, "inputPointManagerCachingFactory");
             ThrowIf.Argument.IsNull<ICadDatabaseCachingFactory>(cadDatabaseCachingFactory, "cadDatabaseCachingFactory");
             ThrowIf.Argument.IsNull<ISelectionSetManagerFactory>(selectionSetManagerFactory, "selectionSetManagerFactory");
 
@@ -44,6 +44,14 @@ internal class CadDocumentFactory : Disposable, ICadDocumentFactory
                 Dispose(true);
             }
         }
+    }
+    #endregion
+
+    #region ICadDocumentFactory implementation
+    public unsafe CadDocument Create(Native.ICadDocument* nativeDocument)
+    {
+        ThrowIfDisposed();
+        return new CadDocument(nativeDocument, m_inputPointManagerCachingFactory, m_cadDatabaseCachingFactory, m_selectionSetManagerFactory);
     }
     #endregion
 }

@@ -81,5 +81,14 @@ internal sealed class DatabaseReactorFactory : Disposable
             }
         }
     }
+
+    /// <summary>Takes the native reactor from the database it watches and deletes it.</summary>
+    internal unsafe void Delete(CLI.IDatabaseReactor* reactor)
+    {
+        ThrowIf.Argument.IsNullPointer(reactor, "reactor");
+
+        global::Module1.DestructDatabaseReactor((DatabaseReactor*)reactor);
+        global::Module1.delete(reactor, 32);
+    }
     #endregion
 }

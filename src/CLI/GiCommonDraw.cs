@@ -14,6 +14,16 @@ internal class GiCommonDraw : Disposable, IGiCommonDraw
     private IGiContext m_context;
     #endregion
 
+    #region Initialization and termination
+    internal unsafe GiCommonDraw(Native.IGiSubEntityTraits* subEntityTraits, Native.IGiContext* context)
+    {
+        GiSubEntityTraitsInternal subEntityTraitsInternal = new GiSubEntityTraitsInternal(subEntityTraits);
+        m_subEntityTraits = subEntityTraitsInternal;
+        m_subEntityTraitsInternal = subEntityTraitsInternal;
+        m_context = new GiContext(context);
+    }
+    #endregion
+
     #region IGiCommonDraw implementation
     public virtual IGiSubEntityTraits SubEntityTraits()
     {

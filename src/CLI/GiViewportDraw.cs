@@ -13,6 +13,15 @@ internal sealed class GiViewportDraw : GiCommonDraw, IGiViewportDraw
     private IGiViewport m_viewport;
     #endregion
 
+    #region Initialization and termination
+    internal unsafe GiViewportDraw(Native.IGiViewportDraw* viewportDraw)
+        : base(global::Module1.IGiViewportDraw_SubEntityTraits(viewportDraw), global::Module1.IGiViewportDraw_Context(viewportDraw))
+    {
+        m_geometry = new GiViewportGeometry(global::Module1.IGiViewportDraw_Geometry(viewportDraw));
+        m_viewport = new GiViewportInternal(global::Module1.IGiViewportDraw_Viewport(viewportDraw));
+    }
+    #endregion
+
     #region IGiViewportDraw implementation
     public IGiViewportGeometry ViewportGeometry()
     {

@@ -11,6 +11,15 @@ internal sealed class GiWorldDraw : GiCommonDraw, IGiWorldDraw
     private unsafe Native.IGiWorldDraw* m_worldDraw;
     #endregion
 
+    #region Initialization and termination
+    internal unsafe GiWorldDraw(Native.IGiWorldDraw* worldDraw)
+        : base(global::Module1.IGiWorldDraw_SubEntityTraits(worldDraw), global::Module1.IGiWorldDraw_Context(worldDraw))
+    {
+        m_worldDraw = worldDraw;
+        m_geometry = new GiWorldGeometry(global::Module1.IGiWorldDraw_Geometry(worldDraw));
+    }
+    #endregion
+
     #region GiWordDraw implementation
     public IGiWorldGeometry Geometry()
     {

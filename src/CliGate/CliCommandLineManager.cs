@@ -1,14 +1,13 @@
 using Prisarix.CadInterop.Services;
 using Prisarix.CadInterop;
-using Native = CLI;
 using Prisarix.Scaffolding;
 
 internal unsafe sealed class CadCommandLineManagerInternal : Disposable, ICadCommandLineManagerInternal
 {
-    private Native.IGateDocManager *m_nativeDocManager;
+    private IGateDocManager *m_nativeDocManager;
     private IPrisarixDispatcher m_dispatcher;
 
-    internal CadCommandLineManagerInternal(CLI.IGateDocManager* nativeDocManager,
+    internal CadCommandLineManagerInternal(IGateDocManager* nativeDocManager,
         IPrisarixDispatcher dispatcher)
     {
         this.m_nativeDocManager = nativeDocManager;

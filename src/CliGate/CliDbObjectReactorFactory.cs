@@ -1,6 +1,6 @@
 using Prisarix.CadInterop;
+using Prisarix.CadInterop.Reactors.ObjectReactors;
 using Prisarix.Scaffolding;
-using Native = CLI;
 
 internal unsafe sealed class CliDbObjectReactorFactory : Disposable
 {
@@ -27,5 +27,22 @@ internal unsafe sealed class CliDbObjectReactorFactory : Disposable
             if (!needsDispose)
                 Dispose(true);
         }
+    }
+
+    /// <summary>Makes the native reactor over a managed part that calls the plug-in's reactor.</summary>
+    internal DbObjectReactor* Create(IDbObjectReactor reactor)
+    {
+        ThrowIfDisposed();
+        Guard.ThrowIf.Argument.IsNull(reactor, "reactor");
+        DbObjectReactorInternal managedReactor = m_managedDbObjectReactorFactory.Create();
+        managedReactor.InitializeReactor(reactor);
+        return global::Module1.ConstructDbObjectReactor((DbObjectReactor*)global::Module1.@new(32), managedReactor, m_objectMapping);
+    }
+
+    internal void Delete(DbObjectReactor* reactor)
+    {
+        Guard.ThrowIf.Argument.IsNullPointer(reactor, "reactor");
+        m_managedDbObjectReactorFactory.Delete(global::Module1.DbObjectReactor_ManagedReactor(reactor));
+        global::Module1.delete(reactor, 32);
     }
 }

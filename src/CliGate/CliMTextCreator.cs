@@ -1,6 +1,5 @@
 using Prisarix.CadInterop.Objects.Primitives.MText;
 using Prisarix.Scaffolding;
-using Native = CLI;
 
 internal unsafe sealed class MTextCreatorInternal : Disposable, IMTextCreator
 {

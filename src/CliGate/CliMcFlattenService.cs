@@ -1,4 +1,3 @@
-using Native = CLI; 
 using Prisarix.CadInterop.Services;
 using Prisarix.CadInterop.Exceptions;
 using Prisarix.CadInterop;

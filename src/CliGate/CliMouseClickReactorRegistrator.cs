@@ -1,4 +1,3 @@
-using Native = CLI; // IGateMouseClickReactor, 
 
 using Prisarix.CadInterop.Reactors.MouseClickReactor;
 using Prisarix.CadInterop.Services;
@@ -11,7 +10,7 @@ using System.Runtime.InteropServices;
 
 internal unsafe sealed class CliMouseClickReactorRegistrator : Disposable, IMouseClickReactorRegistrator
 {
-    private Native.IGateMouseClickReactor *m_nativeMouseReactor;
+    private IGateMouseClickReactor *m_nativeMouseReactor;
     private MouseClickReactorInternal m_managedMouseReactor;
     private GCHandle m_handle;
 
@@ -31,4 +30,33 @@ internal unsafe sealed class CliMouseClickReactorRegistrator : Disposable, IMous
     }
 
     #endregion
+
+    internal CliMouseClickReactorRegistrator(MouseClickReactorInternal managedMouseReactor)
+    {
+        this.m_managedMouseReactor = managedMouseReactor;
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNull(managedMouseReactor, "managedMouseReactor");
+            m_handle = GCHandle.Alloc(managedMouseReactor);
+            m_nativeMouseReactor = global::Module1.NewMouseClickReactor(GCHandle.ToIntPtr(m_handle));
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+
+    protected override void FreeUnmanagedResources()
+    {
+        if (m_nativeMouseReactor != null)
+        {
+            global::Module1.IGateMouseClickReactor_Delete(m_nativeMouseReactor);
+            m_nativeMouseReactor = null;
+        }
+        if (m_handle.IsAllocated)
+            m_handle.Free();
+    }
 }

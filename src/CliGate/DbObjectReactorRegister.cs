@@ -1,6 +1,5 @@
 using System;
 using Prisarix;
-using Native = CLI;
 using Prisarix.Scaffolding;
 using Prisarix.CadInterop.Exceptions;
 using Prisarix.CadInterop.Objects;
@@ -48,12 +47,30 @@ internal unsafe sealed class DbObjectReactorRegisterInternal : Disposable, IDbOb
     }
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    private delegate void DeleteCallbackDelegate(Native.IDbObjectReactor* reactor);
+    private delegate void DeleteCallbackDelegate(CLI.IDbObjectReactor* reactor);
 
-    internal void RemoveWrapper(Native.IDbObjectReactor *reactor)
+    /// <summary>
+    /// Registers with the CAD a native reactor, made over the plug-in's reactor, for the object; the
+    /// CAD calls the delete callback when it deletes that reactor.
+    /// </summary>
+    public void AddReactor(ICadDbObjectReadOnly dbObject, IDbObjectReactor reactor)
+    {
+        Guard.ThrowIf.Argument.IsNull(dbObject, "dbObject");
+        Guard.ThrowIf.Argument.IsNull(reactor, "reactor");
+        ThrowIfDisposed();
+        DbObjectReactor *cliReactor = m_cliDbObjectReactorFactory.Create(reactor);
+        DeleteCallbackDelegate deleteCallback = RemoveWrapper;
+        m_registeredReactors.Add(dbObject, new DbObjectReactorWrapper(cliReactor));
+        m_registeredDeleteCallbacks.Add(dbObject, deleteCallback);
+        Throw.IfFail(global::Module1.IDbObjectReactorListenerRegister_AddReactor(m_listenerRegister,
+            ((NativeObjectWrapper)dbObject.NativeObject).ToPointer(), (CLI.IDbObjectReactor*)cliReactor,
+            Marshal.GetFunctionPointerForDelegate(deleteCallback)));
+    }
+
+    internal void RemoveWrapper(CLI.IDbObjectReactor *reactor)
     {
         ICadDbObjectReadOnly key = null;
-        Native.DbObjectReactor *cliReactor = null;
+        DbObjectReactor *cliReactor = null;
         Guard.ThrowIf.Argument.IsNullPointer(reactor, "reactor");
         ThrowIfDisposed();
         using (Dictionary<ICadDbObjectReadOnly, DbObjectReactorWrapper>.Enumerator enumerator = m_registeredReactors.GetEnumerator())

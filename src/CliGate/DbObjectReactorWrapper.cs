@@ -1,17 +1,16 @@
 using Prisarix.Scaffolding;
-using Native = CLI;
 
 internal unsafe sealed class DbObjectReactorWrapper
 {
-    private Native.DbObjectReactor *m_cliReactor;
+    private DbObjectReactor *m_cliReactor;
 
-    internal DbObjectReactorWrapper(Native.DbObjectReactor *cliReactor)
+    internal DbObjectReactorWrapper(DbObjectReactor *cliReactor)
     {
 	    this.m_cliReactor = cliReactor;
         Guard.ThrowIf.Argument.IsNullPointer(cliReactor, "cliReactor");
     }
 
-    internal Native.DbObjectReactor *CliReactor()
+    internal DbObjectReactor *CliReactor()
     {
         return m_cliReactor;
     }

@@ -4,7 +4,6 @@ using Prisarix.Common.Logging;
 using Prisarix.CadInterop;
 using Prisarix.CadInterop.Reactors.ObjectReactors;
 using Prisarix.Scaffolding;
-using Native = CLI;
 
 internal unsafe sealed class DocManagerReactorControllerFactory : Disposable, IDocManagerReactorControllerFactory
 {

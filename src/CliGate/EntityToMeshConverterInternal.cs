@@ -3,7 +3,6 @@ using Prisarix.CadInterop.Exceptions;
 using Prisarix.Common.Logging;
 using Prisarix.CadInterop;
 using Prisarix.Scaffolding;
-using Native = CLI;
 
 internal unsafe sealed class EntityToMeshConverterInternal : Disposable, IEntityToMeshConverter
 {

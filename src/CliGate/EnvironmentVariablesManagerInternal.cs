@@ -1,4 +1,3 @@
-using Native = CLI;
 
 using Prisarix.CadInterop;
 using Prisarix.Scaffolding;

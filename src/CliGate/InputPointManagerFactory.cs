@@ -33,4 +33,11 @@ internal class InputPointManagerFactory : Disposable, IInputPointManagerFactory
         ThrowIfDisposed();
         m_cadDocumentCachingFactory = cadDocumentCachingFactory;
     }
+
+    public unsafe Prisarix.CadInterop.Objects.Primitives.IInputPointManager Create(Native.IInputPointManager* manager)
+    {
+        ThrowIfDisposed();
+        Guard.ThrowIf.Field.IsNull(m_cadDocumentCachingFactory, "m_cadDocumentCachingFactory");
+        return new CLIInputPointManager(manager, m_cadDocumentCachingFactory);
+    }
 }

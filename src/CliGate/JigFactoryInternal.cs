@@ -2,7 +2,6 @@ using Prisarix.CadInterop.Objects.Primitives;
 using Prisarix.CadInterop.Jiging;
 using Prisarix.Scaffolding;
 using Prisarix.CadInterop;
-using Native = CLI;
 
 internal unsafe sealed class JigFactoryInternal : Disposable, IJigFactory
 {

@@ -2,7 +2,6 @@ using Prisarix.CadInterop.ParametricModeling;
 using Prisarix.Common.Logging;
 using Prisarix.CadInterop;
 using Prisarix.Scaffolding;
-using Native = CLI;
 
 internal unsafe class Mc3DPartsManipulatorInternal : Disposable, IMc3DPartsManipulator
 {

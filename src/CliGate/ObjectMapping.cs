@@ -5,7 +5,6 @@ using Prisarix.CadInterop.Objects.Primitives;
 using Prisarix.CadInterop.Services;
 using Prisarix.Scaffolding;
 using Prisarix.CadInterop.Exceptions;
-using Native = CLI;
 using System.Runtime.InteropServices;
 
 internal unsafe sealed partial class ObjectMapping : Disposable, IObjectMapping
@@ -13,7 +12,7 @@ internal unsafe sealed partial class ObjectMapping : Disposable, IObjectMapping
     private CadPrimitivesFactoryInternal m_cadPrimitivesFactoryInternal;
 
 	[return: MarshalAs(UnmanagedType.U1)]
-    public unsafe bool TryMap(Native.IGateCadDbObject *obj, ref ICadDbObject mappedObject)
+    public unsafe bool TryMap(IGateCadDbObject *obj, ref ICadDbObject mappedObject)
     {
         ThrowIfDisposed();
         var temp = MapInternal(obj);

@@ -1,4 +1,3 @@
-using Native = CLI; 
 
 using Prisarix.CadInterop.Reactors.ApplicationReactors;
 using Prisarix.CadInterop.Services;
@@ -31,4 +30,33 @@ internal unsafe sealed class OnIdleReactorRegistratorInternal : Disposable, IOnI
     }
 
     #endregion
+
+    internal OnIdleReactorRegistratorInternal(OnIdleReactorInternal onIdleReactorInternal)
+    {
+        this.m_onIdleReactorInternal = onIdleReactorInternal;
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNull(onIdleReactorInternal, "onIdleReactorInternal");
+            m_handle = GCHandle.Alloc(onIdleReactorInternal);
+            m_nativeOnIdleReactor = global::Module1.NewOnIdleReactor(GCHandle.ToIntPtr(m_handle));
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+
+    protected override void FreeUnmanagedResources()
+    {
+        if (m_nativeOnIdleReactor != null)
+        {
+            global::Module1.IOnIdleReactor_Delete(m_nativeOnIdleReactor);
+            m_nativeOnIdleReactor = null;
+        }
+        if (m_handle.IsAllocated)
+            m_handle.Free();
+    }
 }

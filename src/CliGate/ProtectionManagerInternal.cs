@@ -1,7 +1,6 @@
 using Prisarix.CadInterop.Services;
 using Prisarix.CadInterop;
 using Prisarix.Scaffolding;
-using Native = CLI;
 
 internal unsafe sealed class ProtectionManagerInternal : Disposable, IProtectionManager
 {

@@ -32,5 +32,11 @@ internal sealed class SelectionSetManagerFactory : Disposable, ISelectionSetMana
                 Dispose(true);
         }
     }
-                  
+
+    public unsafe Prisarix.CadInterop.Objects.Primitives.ISelectionSetManager Get(Native.ICadDocument* document)
+    {
+        ThrowIfDisposed();
+        Guard.ThrowIf.Argument.IsNullPointer(document, "document");
+        return new SelectionSetManager(global::Module1.ICadDocument_SelectionSetManager(document), m_cadDatabaseCachingFactory);
+    }
 }

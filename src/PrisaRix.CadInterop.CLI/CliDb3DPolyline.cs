@@ -4,12 +4,18 @@ using Prisarix.CadInterop.Objects.Primitives.Entries;
 using Prisarix.CadInterop.Objects.Primitives.Entries.Db3DPolylineEntries;
 using Prisarix.CadInterop.Objects.Primitives.Extensions;
 
-using static Prisarix.CadInterop.Api;
 
 namespace Prisarix.CadInterop;
 
 internal sealed unsafe class CliDb3DPolyline : CliDbCurve, IDb3DPolylineInternal
 {
+    internal unsafe CliDb3DPolyline(IGateDb3DPolyline* polyline, IDb3DPolylineEntryFactoryProvider polylineEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbCurve*)polyline, databaseFactory)
+    {
+        m_polyline = polyline;
+        m_polylineEntryFactoryProvider = polylineEntryFactoryProvider;
+    }
+
     Db3DPolylineEntryFactory? m_polylineEntryFactory;
     IDb3DPolylineEntryFactoryProvider m_polylineEntryFactoryProvider = null!;
     IGateDb3DPolyline* m_polyline;

@@ -1,10 +1,15 @@
 using Prisarix.CadInterop.Objects.Primitives;
 
-using static Prisarix.CadInterop.Api;
 
 namespace Prisarix.CadInterop;
 
 internal sealed unsafe class CliDbPolyline : CliDbCurve, IDbPolylineInternal
 {
+    internal unsafe CliDbPolyline(IGateDbPolyline* polyline, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbCurve*)polyline, databaseFactory)
+    {
+        m_polyline = polyline;
+    }
+
     IGateDbPolyline* m_polyline;
 }

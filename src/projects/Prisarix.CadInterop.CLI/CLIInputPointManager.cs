@@ -19,6 +19,39 @@ namespace Prisarix.CadInterop.CLI
 
         private unsafe Native.IInputPointManager* m_inputPointManager;
 
+        /// <summary>Registers the native input reactors over their managed parts with the CAD's input point manager.</summary>
+        internal unsafe CLIInputPointManager(Native.IInputPointManager* inputPointManager, ICadDocumentCachingFactory cadDocumentCachingFactory)
+        {
+            m_inputPointManager = inputPointManager;
+
+            bool fullyConstructed = false;
+
+            try
+            {
+                Guard.ThrowIf.Argument.IsNullPointer(inputPointManager, "inputPointManager");
+                Guard.ThrowIf.Argument.IsNull(cadDocumentCachingFactory, "cadDocumentCachingFactory");
+
+                m_managedInputContextReactor = new InputContextReactorInternal();
+                m_cliInputContextReactor = global::Module1.ConstructInputContextReactor((InputContextReactor*)global::Module1.@new(16), m_managedInputContextReactor, cadDocumentCachingFactory);
+                Throw.IfFail(global::Module1.IInputPointManager_AddReactor(m_inputPointManager, m_cliInputContextReactor, true));
+
+                m_managedInputPointMonitor = new InputPointMonitorInternal();
+                m_cliInputPointMonitor = global::Module1.ConstructInputPointMonitor((InputPointMonitor*)global::Module1.@new(24), m_managedInputPointMonitor, cadDocumentCachingFactory);
+                Throw.IfFail(global::Module1.IInputPointManager_AddReactor(m_inputPointManager, m_cliInputPointMonitor, true));
+
+                m_managedInputPointFilter = new InputPointFilterInternal();
+                m_cliInputPointFilter = global::Module1.ConstructCLIInputPointFilter((CLIInputPointFilter*)global::Module1.@new(24), m_managedInputPointFilter, cadDocumentCachingFactory);
+                Throw.IfFail(global::Module1.IInputPointManager_AddReactor(m_inputPointManager, m_cliInputPointFilter, true));
+
+                fullyConstructed = true;
+            }
+            finally
+            {
+                if (!fullyConstructed)
+                    Dispose(true);
+            }
+        }
+
         #region IInputPointManager Members
 
         public void AddInputContextReactor(IInputContextReactor reactor)
@@ -69,5 +102,30 @@ namespace Prisarix.CadInterop.CLI
         }
 
         #endregion IInputPointManager Members
-    }
+
+        protected sealed override unsafe void FreeUnmanagedResources()
+        {
+            if (m_cliInputContextReactor != null)
+            {
+                global::Module1.IInputPointManager_AddReactor(m_inputPointManager, m_cliInputContextReactor, false);
+                global::Module1.delete(m_cliInputContextReactor, 16);
+                m_cliInputContextReactor = null;
+            }
+            if (m_cliInputPointMonitor != null)
+            {
+                global::Module1.IInputPointManager_AddReactor(m_inputPointManager, m_cliInputPointMonitor, false);
+                global::Module1.delete(m_cliInputPointMonitor, 24);
+                m_cliInputPointMonitor = null;
+            }
+            if (m_cliInputPointFilter != null)
+            {
+                global::Module1.IInputPointManager_AddReactor(m_inputPointManager, m_cliInputPointFilter, false);
+                global::Module1.delete(m_cliInputPointFilter, 24);
+                m_cliInputPointFilter = null;
+            }
+            m_managedInputContextReactor?.Dispose();
+            m_managedInputPointMonitor?.Dispose();
+            m_managedInputPointFilter?.Dispose();
+        }
+}
 }

@@ -8,5 +8,14 @@ namespace Prisarix.CadInterop.CLI
     internal struct CadPaletteStateMonitor
     {
         private long m_data;
+
+        /// <summary>Whether the CAD's palette that this monitor watches is still open.</summary>
+        internal unsafe bool IsAlive()
+        {
+            fixed (CadPaletteStateMonitor* self = &this)
+            {
+                return global::Module1.CadPaletteStateMonitor_IsAlive(self);
+            }
+        }
     }
 }

@@ -5,6 +5,12 @@ namespace Prisarix.CadInterop.CLI
 {
     internal class CliDbImage : CliDbEntity, IDbImageInternal
     {
+        internal unsafe CliDbImage(IGateDbImage* dbImage, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateCadDbEntity*)dbImage, databaseFactory)
+        {
+            m_dbImage = dbImage;
+        }
+
         private unsafe IGateDbImage* m_dbImage;
     }
 }

@@ -4,6 +4,12 @@ namespace Prisarix.CadInterop.CLI
 {
     internal sealed class CliDbSpatialFilter : CliDbObject, IDbSpatialFilterInternal
     {
+        internal unsafe CliDbSpatialFilter(IGateDbSpatialFilter* spatialFilter, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateCadDbObject*)spatialFilter, databaseFactory)
+        {
+            m_spatialFilter = spatialFilter;
+        }
+
         private unsafe IGateDbSpatialFilter* m_spatialFilter;
     }
 }

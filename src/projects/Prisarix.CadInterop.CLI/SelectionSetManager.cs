@@ -14,6 +14,32 @@ namespace Prisarix.CadInterop.CLI
 
         private ICadDatabaseCachingFactory m_cadDatabaseCachingFactory;
 
+        /// <summary>Registers the native selection set reactor over its managed part with the document's selection set manager.</summary>
+        internal unsafe SelectionSetManager(Native.ISelectionSetManager* selectionSetManager, ICadDatabaseCachingFactory cadDatabaseCachingFactory)
+        {
+            m_selectionSetManager = selectionSetManager;
+            m_cadDatabaseCachingFactory = cadDatabaseCachingFactory;
+
+            bool fullyConstructed = false;
+
+            try
+            {
+                Guard.ThrowIf.Argument.IsNullPointer(selectionSetManager, "selectionSetManager");
+                Guard.ThrowIf.Argument.IsNull(cadDatabaseCachingFactory, "cadDatabaseCachingFactory");
+
+                m_managedSelectionSetReactor = new SelectionSetReactorInternal();
+                m_cliSelectionSetReactor = global::Module1.ConstructSelectionSetReactor((SelectionSetReactor*)global::Module1.@new(24), m_managedSelectionSetReactor, cadDatabaseCachingFactory);
+                Throw.IfFail(global::Module1.ISelectionSetManager_AddReactor(m_selectionSetManager, m_cliSelectionSetReactor, true));
+
+                fullyConstructed = true;
+            }
+            finally
+            {
+                if (!fullyConstructed)
+                    Dispose(true);
+            }
+        }
+
         #region ISelectionSetManager members
 
         public virtual void AddReactor(ISelectionSetReactor selectionSetReactor)
@@ -35,5 +61,16 @@ namespace Prisarix.CadInterop.CLI
         }
 
         #endregion ISelectionSetManager members
-    }
+
+        protected sealed override unsafe void FreeUnmanagedResources()
+        {
+            if (m_cliSelectionSetReactor != null)
+            {
+                global::Module1.ISelectionSetManager_AddReactor(m_selectionSetManager, m_cliSelectionSetReactor, false);
+                global::Module1.delete(m_cliSelectionSetReactor, 24);
+                m_cliSelectionSetReactor = null;
+            }
+            m_managedSelectionSetReactor?.Dispose();
+        }
+}
 }

@@ -46,7 +46,38 @@ namespace Prisarix.CadInterop
             }
         }
 
+        /// <summary>Registers the plug-in's custom object class with the CAD, which calls back to create its objects.</summary>
+        public unsafe void RegisterObject<T>(CadObjectDescriptor descriptor) where T : CadDbObjectBase
+        {
+            base.ThrowIfDisposed();
+            Guard.ThrowIf.Argument.IsNull(descriptor, nameof(descriptor));
+            CreateCadDbObjectDelegate createCadDbObject = new CadDbObjectRegisterHelper<T>(m_cadPrimitivesFactoryInternal).CreateCadDbObject;
+            m_cadObjectDescriptorKeeper.Keep(typeof(T), descriptor);
+            Throw.IfFail(global::Module1.ICadDbObjectInheritorRegister_Register(m_inheritorRegister, descriptor.Name, Marshal.GetFunctionPointerForDelegate(createCadDbObject)));
+            m_createCadDbObjectDelegates.Add(createCadDbObject);
+        }
 
+        /// <summary>Registers the plug-in's custom entity class with the CAD, which calls back to create its entities.</summary>
+        public unsafe void RegisterEntity<T>(CadObjectDescriptor descriptor) where T : CadDbEntityBase
+        {
+            base.ThrowIfDisposed();
+            Guard.ThrowIf.Argument.IsNull(descriptor, nameof(descriptor));
+            CreateCadDbEntityDelegate createCadDbEntity = new CadDbEntityRegisterHelper<T>(m_cadPrimitivesFactoryInternal).CreateCadDbEntity;
+            m_cadObjectDescriptorKeeper.Keep(typeof(T), descriptor);
+            Throw.IfFail(global::Module1.ICadDbObjectInheritorRegister_Register(m_inheritorRegister, descriptor.Name, Marshal.GetFunctionPointerForDelegate(createCadDbEntity)));
+            m_createCadDbEntityDelegates.Add(createCadDbEntity);
+        }
 
+        protected sealed override unsafe void FreeUnmanagedResources()
+        {
+            foreach (CreateCadDbObjectDelegate createCadDbObject in m_createCadDbObjectDelegates)
+            {
+                global::Module1.ICadDbObjectInheritorRegister_Unregister(m_inheritorRegister, Marshal.GetFunctionPointerForDelegate(createCadDbObject));
+            }
+            foreach (CreateCadDbEntityDelegate createCadDbEntity in m_createCadDbEntityDelegates)
+            {
+                global::Module1.ICadDbObjectInheritorRegister_Unregister(m_inheritorRegister, Marshal.GetFunctionPointerForDelegate(createCadDbEntity));
+            }
+        }
     }
 }

@@ -30,6 +30,19 @@ namespace Prisarix.CadInterop
             }
         }
 
+        /// <summary>Makes a palette set in the CAD; destroying it drops it from this factory.</summary>
+        public unsafe CadPaletteSet Create(PaletteSetId id)
+        {
+            base.ThrowIfDisposed();
+            Guard.ThrowIf.Argument.IsNull(id, nameof(id));
+
+            Native.ICadPaletteSet* paletteSet = global::Module1.ICadPaletteSetFactory_Create(m_factory, id.Name);
+            PaletteSetDeleteHelper deleteHelper = new PaletteSetDeleteHelper(paletteSet, m_factory, m_paletteSets);
+            CadPaletteSet cadPaletteSet = new CadPaletteSet(new CadPaletteSetInternal(paletteSet, deleteHelper.Invoke, id));
+            m_paletteSets.Add((nint)paletteSet, cadPaletteSet);
+            return cadPaletteSet;
+        }
+
         protected sealed override unsafe void FreeUnmanagedResources()
         {
             if(m_factory!=null)

@@ -1,3 +1,4 @@
+using Prisarix.CadInterop.CustomOsnapMode;
 using Prisarix.Scaffolding;
 
 namespace Prisarix.CadInterop
@@ -26,6 +27,14 @@ namespace Prisarix.CadInterop
                     Dispose(true);
                 }
             }
+        }
+
+        /// <summary>Makes, with the CAD's factory, the native mode that the CAD holds for the plug-in's mode.</summary>
+        internal unsafe CustomOsnapModeInternal Create(ICustomOsnapMode customOsnapMode)
+        {
+            base.ThrowIfDisposed();
+            Guard.ThrowIf.Argument.IsNull(customOsnapMode, nameof(customOsnapMode));
+            return new CustomOsnapModeInternal(global::Module1.ICustomOsnapModeFactory_Create(m_customOsnapModeFactory), customOsnapMode);
         }
     }
 }

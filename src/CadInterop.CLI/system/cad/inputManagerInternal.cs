@@ -4,7 +4,7 @@ using Prisarix.Scaffolding;
 
 namespace Prisarix.CadInterop
 {
-    internal sealed class InputManagerInternal: Disposable, IInputManager
+    internal sealed class InputManagerInternal: Disposable, IInputManager, IInputManagerInternal
     {
         private unsafe Native.IInputManager* m_inputManager;
 
@@ -26,6 +26,12 @@ namespace Prisarix.CadInterop
                     Dispose(true);
                 }
             }
+        }
+
+        public unsafe Native.IInputPointManager* InputPointManager()
+        {
+            base.ThrowIfDisposed();
+            return global::Module1.IInputManager_InputPointManager(m_inputManager);
         }
     }
 }

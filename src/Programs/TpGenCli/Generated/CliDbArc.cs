@@ -7,5 +7,11 @@ namespace Prisarix.CadInterop.CLI;
 
 internal sealed class CliDbArc : CliDbCurve, IDbArcInternal
 {
+    internal unsafe CliDbArc(IGateDbArc* arc, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbCurve*)arc, databaseFactory)
+    {
+        m_arc = arc;
+    }
+
     private unsafe IGateDbArc* m_arc;
 }

@@ -7,5 +7,11 @@ namespace Prisarix.CadInterop.CLI;
 
 internal sealed class CliDbCircle : CliDbCurve, IDbCircleInternal
 {
+    internal unsafe CliDbCircle(IGateDbCircle* circle, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbCurve*)circle, databaseFactory)
+    {
+        m_circle = circle;
+    }
+
     private unsafe IGateDbCircle* m_circle;
 }

@@ -8,6 +8,12 @@ namespace Prisarix.CadInterop.CLI;
 
 internal class CliDbCurve : CliDbEntity, IDbCurve
 {
+    internal unsafe CliDbCurve(IGateDbCurve* curve, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateCadDbEntity*)curve, databaseFactory)
+    {
+        m_curve = curve;
+    }
+
     private unsafe IGateDbCurve* m_curve;
 
     protected override void OnLastClose()

@@ -7,5 +7,11 @@ namespace Prisarix.CadInterop.CLI;
 
 internal sealed class CliDbEllipse : CliDbCurve, IDbEllipseInternal
 {
+    internal unsafe CliDbEllipse(IGateDbEllipse* ellipse, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbCurve*)ellipse, databaseFactory)
+    {
+        m_ellipse = ellipse;
+    }
+
     private unsafe IGateDbEllipse* m_ellipse;
 }

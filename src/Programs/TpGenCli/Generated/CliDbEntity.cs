@@ -8,6 +8,12 @@ namespace Prisarix.CadInterop.CLI;
 
 internal class CliDbEntity : CliDbObject, ICadDbEntity, IDbEntityController
 {
+    internal unsafe CliDbEntity(IGateCadDbEntity* entity, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateCadDbObject*)entity, databaseFactory)
+    {
+        m_entity = entity;
+    }
+
     private unsafe IGateCadDbEntity* m_entity;
 
     protected override void OnLastClose()

@@ -6,5 +6,11 @@ namespace Prisarix.CadInterop.CLI;
 
 internal sealed class CliDbLine : CliDbCurve, IDbLineInternal
 {
+    internal unsafe CliDbLine(IGateDbLine* line, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbCurve*)line, databaseFactory)
+    {
+        m_line = line;
+    }
+
     private unsafe IGateDbLine* m_line;
 }

@@ -43,6 +43,16 @@ internal class CliDbObject : ICadDbObject, ICadDbObjectInternal, IDbObjectContro
         m_openCounter++;
     }
 
+    public virtual unsafe void Close()
+    {
+        Throw.IfFail(global::Module1.IGateCadDbObject_Close(m_object));
+
+        if (--m_openCounter == 0)
+        {
+            OnLastClose();
+        }
+    }
+
     public virtual UndoRecordingCookie DisableUndoRecording()
     {
         return new UndoRecordingCookie(this);

@@ -1,4 +1,5 @@
 using Prisarix.CadInterop.Objects.Primitives;
+using Prisarix.CadInterop.Objects.Primitives.Entries.DbSymbolTableEntries;
 using Prisarix.CadInterop.Objects.Primitives.Entries;
 using Prisarix.CadInterop.Objects.Primitives.Entries.DbBlockTableEntries;
 
@@ -7,6 +8,13 @@ namespace Prisarix.CadInterop.CLI.Primitives
     unsafe internal sealed class CliDbBlockTable : CliDbSymbolTable,
         IDbBlockTableInternal
     {
+        internal unsafe CliDbBlockTable(IGateDbBlockTable* blockTable, IDbBlockTableEntryFactoryProvider blockTableEntryFactoryProvider, IDbSymbolTableEntryFactoryProvider symbolTableEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateDbSymbolTable*)blockTable, symbolTableEntryFactoryProvider, databaseFactory)
+        {
+            m_blockTable = blockTable;
+            m_blockTableEntryFactoryProvider = blockTableEntryFactoryProvider;
+        }
+
         #region IDbBlockTableInternal
 
         public CadDbEntryBase<T> NewBlockTableEntry<T>() where T : class, IDbBlockTableRecord

@@ -8,6 +8,13 @@ namespace Prisarix.CadInterop.CLI.Primitives
     unsafe internal sealed partial class CliDbBlockTableRecord : CliDbSymbolTableRecord,
         IDbBlockTableRecordInternal
     {
+        internal unsafe CliDbBlockTableRecord(IGateDbBlockTableRecord* blockTableRecord, IDbBlockTableRecordEntryFactoryProvider blockTableRecordEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateDbSymbolTableRecord*)blockTableRecord, databaseFactory)
+        {
+            m_blockTableRecord = blockTableRecord;
+            m_blockTableRecordEntryFactoryProvider = blockTableRecordEntryFactoryProvider;
+        }
+
         #region IDbBlockTableRecordInternal
 
         public CadDbEntryBase<T> NewEntry<T>() where T : class, ICadDbEntity

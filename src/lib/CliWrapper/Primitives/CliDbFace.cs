@@ -5,6 +5,12 @@ namespace Prisarix.CadInterop.CLI.Primitives
     unsafe internal sealed class CliDbFace : CliDbEntity,
         IDbFaceInternal
     {
+        internal unsafe CliDbFace(IGateDbFace* face, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateCadDbEntity*)face, databaseFactory)
+        {
+            m_face = face;
+        }
+
         #region Implementation
         private IGateDbFace* m_face;
         #endregion

@@ -8,6 +8,13 @@ namespace Prisarix.CadInterop.CLI.Primitives
     unsafe internal sealed class CliDbPolyFaceMesh : CliDbEntity,
         IDbPolyFaceMeshInternal
     {
+        internal unsafe CliDbPolyFaceMesh(IGateDbPolyFaceMesh* polyFaceMesh, IDbPolyFaceMeshEntryFactoryProvider polyFaceMeshEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateCadDbEntity*)polyFaceMesh, databaseFactory)
+        {
+            m_polyFaceMesh = polyFaceMesh;
+            m_polyFaceMeshEntryFactoryProvider = polyFaceMeshEntryFactoryProvider;
+        }
+
         public CadDbEntryBase<T> NewVertexEntry<T>() where T : class, IDbPolyFaceMeshVertex
         {
             m_vertexEntryFactory ??= m_polyFaceMeshEntryFactoryProvider.ProvideVertexEntryFactory();

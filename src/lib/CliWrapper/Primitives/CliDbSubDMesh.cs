@@ -6,6 +6,12 @@ namespace Prisarix.CadInterop.CLI.Primitives
     unsafe internal class CliDbSubDMesh : CliDbEntity,
         IDbSubDMeshInternal
     {
+        internal unsafe CliDbSubDMesh(IGateDbSubDMesh* mesh, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateCadDbEntity*)mesh, databaseFactory)
+        {
+            m_mesh = mesh;
+        }
+
         #region Implementation
         private IGateDbSubDMesh* m_mesh;
         #endregion

@@ -6,6 +6,13 @@ namespace Prisarix.CadInterop.CLI.Primitives
 {
     unsafe internal class CliDbSymbolTable : CliDbObject, IDbSymbolTableInternal
     {
+        internal unsafe CliDbSymbolTable(IGateDbSymbolTable* symbolTable, IDbSymbolTableEntryFactoryProvider symbolTableEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateCadDbObject*)symbolTable, databaseFactory)
+        {
+            m_symbolTable = symbolTable;
+            m_symbolTableEntryFactoryProvider = symbolTableEntryFactoryProvider;
+        }
+
 
         public virtual CadDbEntryBase<T> NewSymbolTableEntry<T>() where T : class, IDbSymbolTableRecord
         {

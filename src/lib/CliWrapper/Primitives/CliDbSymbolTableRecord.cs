@@ -6,6 +6,12 @@ namespace Prisarix.CadInterop.CLI.Primitives
     unsafe internal class CliDbSymbolTableRecord : CliDbObject,
         IDbSymbolTableRecord
     {
+        internal unsafe CliDbSymbolTableRecord(IGateDbSymbolTableRecord* dbSymbolTableRecord, ICadDatabaseCachingFactory databaseFactory)
+            : base((IGateCadDbObject*)dbSymbolTableRecord, databaseFactory)
+        {
+            m_dbSymbolTableRecord = dbSymbolTableRecord;
+        }
+
         protected override void OnLastClose()
         {
             base.OnLastClose();

@@ -13,4 +13,9 @@ internal sealed unsafe class CadDbEntityRegisterHelper<T> where T : CadDbEntityB
     {
         m_cadPrimitivesFactoryInternal = cadPrimitivesFactoryInternal;
     }
+
+    public IGateCadDbEntity* CreateCadDbEntity()
+    {
+        return (IGateCadDbEntity*)m_cadPrimitivesFactoryInternal.CreateEntity<T>().ToCadDbObject();
+    }
 }

@@ -7,5 +7,11 @@ using Prisarix.Scaffolding.PInvoke;
 
 internal sealed unsafe class CliDbSurface : CliDbEntity, IDbSurfaceInternal
 {
+    internal unsafe CliDbSurface(IGateDbSurface* surface, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateCadDbEntity*)surface, databaseFactory)
+    {
+        m_surface = surface;
+    }
+
     private IGateDbSurface* m_surface;
 }

@@ -6,12 +6,21 @@ using Prisarix.CadInterop.CadPalettes;
 
 using System;
 using System.Runtime.CompilerServices;
-using System.Windows.Interop;
 
 #nullable enable
 
 unsafe internal sealed class CadPaletteInternal : CadPalettes.ICadPalette, ICadPaletteStateMonitorWatcher
 {
+    /// <summary>Watches the CAD's palette through a native monitor that tells of its size and of its closing.</summary>
+    unsafe internal CadPaletteInternal(Native.ICadPalette* cadPalette, PaletteId paletteId)
+    {
+        Guard.ThrowIf.Argument.IsNullPointer(cadPalette, nameof(cadPalette));
+        Guard.ThrowIf.Argument.IsNull(paletteId, nameof(paletteId));
+        m_cadPalette = cadPalette;
+        m_paletteId = paletteId;
+        m_monitor = global::Module1.ConstructCadPaletteStateMonitor((CadPaletteStateMonitor*)global::Module1.@new(24), cadPalette, this);
+    }
+
     public PaletteId Id => m_paletteId;
 
     unsafe internal Native.ICadPalette* GetObject()

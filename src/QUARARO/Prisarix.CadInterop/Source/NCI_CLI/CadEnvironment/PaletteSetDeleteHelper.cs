@@ -18,6 +18,13 @@ namespace Prisarix.CadInterop
             m_paletteSets = paletteSets;
         }
 
+        /// <summary>Drops the palette set from the factory's sets and destroys it in the CAD.</summary>
+        public void Invoke()
+        {
+            m_paletteSets.Remove((nint)m_paletteSet);
+            Throw.IfFail(global::Module1.ICadPaletteSetFactory_Destroy(m_factory, m_paletteSet));
+        }
+
 
         private Native.ICadPaletteSet* m_paletteSet;
         private Native.ICadPaletteSetFactory* m_factory;

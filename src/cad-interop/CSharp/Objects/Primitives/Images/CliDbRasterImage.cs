@@ -7,5 +7,11 @@ using Prisarix.Scaffolding.PInvoke;
 
 internal unsafe class CliDbRasterImage : CliDbImage, IDbRasterImageInternal
 {
+    internal unsafe CliDbRasterImage(IGateDbRasterImage* dbRasterImage, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbImage*)dbRasterImage, databaseFactory)
+    {
+        m_dbRasterImage = dbRasterImage;
+    }
+
     private IGateDbRasterImage* m_dbRasterImage;
 }

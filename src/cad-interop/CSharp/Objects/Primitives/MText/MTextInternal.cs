@@ -2,7 +2,7 @@ namespace Prisarix.CadInterop.Objects.Primitives.MText;
 
 using Prisarix.CadInterop;
 using Prisarix.CadInterop.Objects;
-using Prisarix.CadInterop.Objects.Native;
+using global::Native;
 using Prisarix.Scaffolding;
 
 internal sealed unsafe class MTextInternal : Disposable, IMTextInternal

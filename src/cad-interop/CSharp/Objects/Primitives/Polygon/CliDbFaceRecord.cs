@@ -7,6 +7,12 @@ using Prisarix.Scaffolding.PInvoke;
 
 internal sealed unsafe class CliDbFaceRecord : CliDbEntity, IDbFaceRecordInternal
 {
+    internal unsafe CliDbFaceRecord(IGateDbFaceRecord* faceRecord, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateCadDbEntity*)faceRecord, databaseFactory)
+    {
+        m_faceRecord = faceRecord;
+    }
+
     private IGateDbFaceRecord* m_faceRecord;
 
     internal IGateDbFaceRecord* NativeFaceRecord()

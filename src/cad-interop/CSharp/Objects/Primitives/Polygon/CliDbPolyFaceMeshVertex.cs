@@ -7,6 +7,12 @@ using Prisarix.Scaffolding.PInvoke;
 
 internal sealed unsafe class CliDbPolyFaceMeshVertex : CliDbVertex, IDbPolyFaceMeshVertexInternal
 {
+    internal unsafe CliDbPolyFaceMeshVertex(IGateDbPolyFaceMeshVertex* vertex, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbVertex*)vertex, databaseFactory)
+    {
+        m_vertex = vertex;
+    }
+
     private IGateDbPolyFaceMeshVertex* m_vertex;
 
     internal IGateDbPolyFaceMeshVertex* NativeVertex()

@@ -7,6 +7,12 @@ using Prisarix.Scaffolding.PInvoke;
 
 internal sealed unsafe class CliDbPolygonMeshVertex : CliDbVertex, IDbPolygonMeshVertexInternal
 {
+    internal unsafe CliDbPolygonMeshVertex(IGateDbPolygonMeshVertex* vertex, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbVertex*)vertex, databaseFactory)
+    {
+        m_vertex = vertex;
+    }
+
     private IGateDbPolygonMeshVertex* m_vertex;
 
     internal IGateDbPolygonMeshVertex* NativeVertex()

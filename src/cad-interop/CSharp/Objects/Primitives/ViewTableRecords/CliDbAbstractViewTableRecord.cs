@@ -8,5 +8,11 @@ using Prisarix.Scaffolding.PInvoke;
 
 internal unsafe class CliDbAbstractViewTableRecord : CliDbSymbolTableRecord, IDbAbstractViewTableRecordInternal
 {
+    internal unsafe CliDbAbstractViewTableRecord(IGateDbAbstractViewTableRecord* abstractViewTableRecord, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbSymbolTableRecord*)abstractViewTableRecord, databaseFactory)
+    {
+        m_abstractViewTableRecord = abstractViewTableRecord;
+    }
+
     private IGateDbAbstractViewTableRecord* m_abstractViewTableRecord;
 }

@@ -8,5 +8,11 @@ using Prisarix.Scaffolding.PInvoke;
 
 internal unsafe class CliDbViewportTableRecord : CliDbAbstractViewTableRecord, IDbViewportTableRecordInternal
 {
+    internal unsafe CliDbViewportTableRecord(IGateDbViewportTableRecord* viewportTableRecord, ICadDatabaseCachingFactory databaseFactory)
+        : base((IGateDbAbstractViewTableRecord*)viewportTableRecord, databaseFactory)
+    {
+        m_viewportTableRecord = viewportTableRecord;
+    }
+
     private IGateDbViewportTableRecord* m_viewportTableRecord;
 }

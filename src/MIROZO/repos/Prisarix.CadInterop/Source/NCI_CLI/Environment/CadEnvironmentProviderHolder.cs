@@ -4,6 +4,8 @@ using Native;
 
 using Prisarix.CadInterop.CadPalettes;
 using Prisarix.CadInterop.Context;
+using Prisarix.CadInterop.EditorContextMenu;
+using Prisarix.CadInterop.Exceptions;
 using Prisarix.CadInterop.Objects.Primitives.Entries.Db3DPolylineEntries;
 using Prisarix.CadInterop.Objects.Primitives.Entries.DbBlockTableEntries;
 using Prisarix.CadInterop.Objects.Primitives.Entries.DbBlockTableRecordEntries;
@@ -26,65 +28,68 @@ internal sealed unsafe class CadEnvironmentProviderHolder : IDisposable
 {
     public CadEnvironmentProviderHolder()
     {
-        var versionCheckerFunc = (delegate* unmanaged [StdCall]<nint, int, byte>)(new CadEnvironmentVersionChecker()).UnmanagedFunctionPointer;
+        var versionCheckerFunc = (delegate* unmanaged [Stdcall]<nint, int, byte>)(new CadEnvironmentVersionChecker()).UnmanagedFunctionPointer;
         var environmentReactor = new CLI_CadEnvironmentReactor(versionCheckerFunc);
-        m_mTextCreator = new MTextCreatorInternal();
-        m_environmentProvider = new CadEnvironmentInternalProvider(&environmentReactor, m_mTextCreator);
+        m_environmentProvider = new CadEnvironmentInternalProvider(&environmentReactor);
+        m_mTextCreator = new MTextCreatorInternal(m_environmentProvider.Service<Native.ICadPrimitivesFactory>(), m_environmentProvider.Service<Native.IDbMTextCookieFactory>());
         m_cadObjectDescriptorKeeper = new CadObjectDescriptorKeeper();
         m_deserializationReactorManager = new DbObjectDeserializationReactorManagerInternal();
-        m_inputPointManagerFactory = new InputPointManagerFactory();
+        m_inputPointManagerFactory = new InputPointManagerFactory(m_environmentProvider, m_logger);
         m_inputPointManagerCachingFactory = new InputPointManagerCachingFactory(m_inputPointManagerFactory);
-        m_cadDatabaseFactory = new CadDatabaseFactory(this);
+        m_cadDatabaseFactory = new CadDatabaseFactory(m_environmentProvider, m_logger);
         m_cadDatabaseCachingFactory = new CadDatabaseCachingFactory(m_cadDatabaseFactory);
-        m_selectionSetManagerFactory = new SelectionSetManagerFactory(this);
-        m_cadDocumentFactory = new CadDocumentFactory(this);
+        m_selectionSetManagerFactory = new SelectionSetManagerFactory(m_environmentProvider, m_logger, m_cadDatabaseCachingFactory);
+        m_cadDocumentFactory = new CadDocumentFactory(m_inputPointManagerCachingFactory, m_cadDatabaseCachingFactory, m_selectionSetManagerFactory);
         m_cadDocumentCachingFactory = new CadDocumentCachingFactory(m_cadDocumentFactory);
-        m_editorReactorInternal = new EditorReactorInternal(this);
-        m_editorReactorRegistrator = new EditorReactorRegistratorInternal(m_editorReactorInternal);
+        m_editorReactorInternal = new EditorReactorInternal();
+        m_editorReactorRegistrator = new EditorReactorRegistratorInternal(m_environmentProvider.Service<Native.IEditorReactor>(), m_editorReactorInternal);
         m_dispatcherCadContextExecutor = new DispatcherCadContextExecutor();
         m_onIdleCadContextExecutor = new OnIdleCadContextExecutor();
         m_onIdleReactorInternal = new OnIdleReactorInternal();
         m_onIdleReactorRegistrator = new OnIdleReactorRegistratorInternal(m_onIdleReactorInternal);
-        m_docManagerReactorControllerFactory = new DocManagerReactorControllerFactory(this);
-        m_docManagerReactorInternal = new DocManagerReactorInternal(this);
-        m_docManagerReactorRegistrator = new DocManagerReactorRegistratorInternal(m_docManagerReactorInternal);
+        m_docManagerReactorControllerFactory = new DocManagerReactorControllerFactory(m_environmentProvider.Service<Native.IDocManagerReactor>());
+        m_docManagerReactorInternal = new DocManagerReactorInternal();
+        m_docManagerReactorRegistrator = new DocManagerReactorRegistratorInternal(m_environmentProvider.Service<Native.IDocManagerReactor>(), m_docManagerReactorInternal);
        
-        m_giGlyphFactory = new GiGlyphFactory();
-        m_customOsnapInfoFactory = new CustomOsnapInfoFactory(m_inputPointManagerCachingFactory, m_giGlyphFactory);
-        m_customOsnapModeFactory = new CustomOsnapModeFactory();
+        m_giGlyphFactory = new GiGlyphFactory(m_environmentProvider.Service<Native.IGiGlyphFactory>(), m_environmentProvider, m_logger);
+        m_customOsnapInfoFactory = new CustomOsnapInfoFactory(m_environmentProvider.Service<Native.ICustomOsnapInfoFactory>(), m_environmentProvider, m_logger);
+        m_customOsnapModeFactory = new CustomOsnapModeFactory(m_environmentProvider.Service<Native.ICustomOsnapModeFactory>());
         m_dbDictionaryEntryFactoryProvider = new DbDictionaryEntryFactoryProvider();
-        m_blockTableRecordEntryFactoryProvider = new DbBlockTableRecordEntryFactoryProvider(this);
+        m_blockTableRecordEntryFactoryProvider = new DbBlockTableRecordEntryFactoryProvider();
         m_symbolTableEntryFactoryProvider = new DbSymbolTableEntryFactoryProvider();
         m_blockTableEntryFactoryProvider = new DbBlockTableEntryFactoryProvider();
-        m_db3DPolylineEntryFactoryProvider = new Db3DPolylineEntryFactoryProvider(m_inputPointManagerCachingFactory);
-        m_dbPolyFaceMeshEntryFactoryProvider = new DbPolyFaceMeshEntryFactoryProvider(m_inputPointManagerCachingFactory);
-        m_polygonMeshEntryFactoryProvider = new DbPolygonMeshEntryFactoryProvider(m_inputPointManagerCachingFactory);
-        m_objectMapping = new ObjectMapping(new CadObjectFactory(this));
-        m_openCadObjectService = new OpenCadObjectServiceInternal(m_objectMapping, m_cadDatabaseCachingFactory, m_cadDocumentCachingFactory, m_cadObjectDescriptorKeeper, m_deserializationReactorManager);
-        m_docManager = new CliDocManager(this);
-        m_mc3DPartsManipulator = new Mc3DPartsManipulatorInternal(this);
-        m_cadDatabaseProvider = new CadDatabaseProviderInternal(this, m_cadObjectDescriptorKeeper);
-        m_cliMcFlattenService = new CliMcFlattenService(m_cadDatabaseCachingFactory, m_cadDocumentCachingFactory, m_mTextCreator);
-        m_cadPrimitivesFactoryInternal = new CadPrimitivesFactoryInternal(this);
-        m_databaseReactorFactory = new DatabaseReactorFactory(m_cliMcFlattenService, m_cadDocumentCachingFactory, m_cadDatabaseCachingFactory);
-        m_cadDbObjectInheritorRegister = new CadDbObjectInheritorRegisterInternal(CadEnvironmentProvider.Instance, m_databaseReactorFactory, m_cadPrimitivesFactoryInternal);
+        m_db3DPolylineEntryFactoryProvider = new Db3DPolylineEntryFactoryProvider();
+        m_dbPolyFaceMeshEntryFactoryProvider = new DbPolyFaceMeshEntryFactoryProvider();
+        m_polygonMeshEntryFactoryProvider = new DbPolygonMeshEntryFactoryProvider();
+        m_objectMapping = new ObjectMapping(new CadObjectFactory(m_cadDatabaseCachingFactory, m_blockTableRecordEntryFactoryProvider, m_dbDictionaryEntryFactoryProvider, m_symbolTableEntryFactoryProvider, m_blockTableEntryFactoryProvider, m_db3DPolylineEntryFactoryProvider, m_dbPolyFaceMeshEntryFactoryProvider, m_polygonMeshEntryFactoryProvider));
+        m_openCadObjectService = new OpenCadObjectServiceInternal(m_environmentProvider.Service<Native.IOpenCadObjectService>(), m_objectMapping);
+        m_docManager = new CliDocManager(m_environmentProvider.Service<IGateDocManager>(), m_cadDocumentCachingFactory, m_cadDatabaseCachingFactory);
+        m_mc3DPartsManipulator = new Mc3DPartsManipulatorInternal(m_environmentProvider.Service<Native.IMc3DPartsManipulator>());
+        m_cadDatabaseProvider = new CadDatabaseProviderInternal(m_environmentProvider, m_cadObjectDescriptorKeeper);
+        m_cliMcFlattenService = new CliMcFlattenService(m_environmentProvider.Service<Native.IMcFlattenService>());
+        m_cadPrimitivesFactoryInternal = new CadPrimitivesFactoryInternal(m_environmentProvider.Service<Native.ICadPrimitivesFactory>(), m_cadObjectDescriptorKeeper, m_blockTableRecordEntryFactoryProvider, m_dbDictionaryEntryFactoryProvider, m_cadDatabaseCachingFactory, m_deserializationReactorManager, m_symbolTableEntryFactoryProvider, m_blockTableEntryFactoryProvider, m_db3DPolylineEntryFactoryProvider, m_dbPolyFaceMeshEntryFactoryProvider, m_polygonMeshEntryFactoryProvider, m_mTextCreator, m_openCadObjectService, m_docManager, m_mc3DPartsManipulator, m_cadDatabaseProvider, m_cliMcFlattenService);
+        m_databaseReactorFactory = new DatabaseReactorFactory(m_cadDatabaseCachingFactory, m_objectMapping);
+        m_cadDbObjectInheritorRegister = new CadDbObjectInheritorRegisterInternal(m_environmentProvider.Service<Native.ICadDbObjectInheritorRegister>(), m_cadPrimitivesFactoryInternal, m_cadObjectDescriptorKeeper);
+        m_cadDatabaseFactory.SetDatabaseReactorFactory(m_databaseReactorFactory);
+        m_inputPointManagerFactory.SetCadDocumentCachingFactory(m_cadDocumentCachingFactory);
+        m_objectMapping.SetCadPrimitivesFactory(m_cadPrimitivesFactoryInternal);
 
         try
         {
-            m_contextMenuFactory = new(this);
-            m_inputManager = new(this);
-            m_commandExecutor = new(this);
-            m_cadCommandManager = new(this);
-            m_editorUIContextMenuManager = new();
-            m_cadWindowManager = new(this);
-            m_jigFactory = new(this);
-            m_cadPaletteSetFactory = new(this);
-            m_cadPaletteManager = new(this);
-            m_customOsnapManager = new();
-            m_customOsnapActivator = new();
-            m_viewReactorInternal = new(this);
-            m_viewReactorManager = new();
-            m_currentDocumentSwitcher = new(m_cadDocumentCachingFactory, m_cadDatabaseCachingFactory, this);
+            m_contextMenuFactory = new();
+            m_inputManager = new(m_environmentProvider.Service<Native.IInputManager>());
+            m_commandExecutor = new();
+            m_cadCommandManager = new(m_environmentProvider.Service<Native.ICadCommandManager>(), m_docManager, m_commandExecutor);
+            m_editorUIContextMenuManager = new(m_environmentProvider.Service<Native.IEditorUIContextMenuAttacher>(), m_environmentProvider.Service<Native.IEditorUIContextMenuFactory>(), m_environmentProvider, m_logger);
+            m_cadWindowManager = new(m_environmentProvider.Service<Native.ICadWindowManager>());
+            m_jigFactory = new(m_environmentProvider.Service<Native.IJigFactory>(), m_cadPrimitivesFactoryInternal);
+            m_cadPaletteSetFactory = new(m_environmentProvider.Service<Native.ICadPaletteSetFactory>());
+            m_cadPaletteManager = new(m_environmentProvider);
+            m_customOsnapManager = new(m_environmentProvider.Service<Native.ICustomOsnapManager>(), m_giGlyphFactory, m_customOsnapInfoFactory, m_customOsnapModeFactory);
+            m_customOsnapActivator = new(m_environmentProvider.Service<Native.ICustomOsnapActivator>());
+            m_viewReactorInternal = new();
+            m_viewReactorManager = new(m_environmentProvider.Service<Native.IViewReactorManager>(), m_viewReactorInternal);
+            m_currentDocumentSwitcher = new(m_docManager);
         }
         catch (CadApplicationNotRunningException)
         {
@@ -93,25 +98,26 @@ internal sealed unsafe class CadEnvironmentProviderHolder : IDisposable
         m_dbObjectLifetimeReactor = CliUtilities.Instance.CreateDbObjectLifetimeReactor(m_cadDocumentCachingFactory);
         m_cadDatabaseLifetimeReactor = CliUtilities.Instance.CreateCadDatabaseLifetimeReactor(m_cadDatabaseCachingFactory);
 
-        m_cliDbObjectReactorFactory = new(m_cadDocumentCachingFactory, m_cadDatabaseCachingFactory);
-        m_managedDbObjectReactorFactory = new(m_cliDbObjectReactorFactory, m_cadObjectDescriptorKeeper);
-        m_dbObjectReactorRegister = new(m_managedDbObjectReactorFactory);
-        m_cadCommandLineManagerInternal = new(this);
+        m_managedDbObjectReactorFactory = new(m_environmentProvider, m_logger);
+        m_cliDbObjectReactorFactory = new(m_environmentProvider, m_managedDbObjectReactorFactory, m_objectMapping);
+        m_dbObjectReactorRegister = new(m_environmentProvider.Service<Native.IDbObjectReactorListenerRegister>(), m_cliDbObjectReactorFactory);
+        m_cadCommandLineManagerInternal = new(m_environmentProvider.Service<IGateDocManager>(), m_dispatcherCadContextExecutor);
         m_cadCommandLineManager = new(m_cadCommandLineManagerInternal);
-        m_quitReactorControllerFactory = new QuitReactorControllerFactory();
-        m_quitReactorInternal = new QuitReactorInternal(this);
-        m_quitReactorRegistrator = new QuitReactorRegistratorInternal(m_quitReactorInternal);
-        m_entityToMeshConverter = new(m_cadDatabaseCachingFactory);
-        m_protectionManager = new();
-        m_environmentVariablesManager = new();
+        m_quitReactorControllerFactory = new QuitReactorControllerFactory(m_environmentProvider.Service<Native.IQuitReactor>());
+        m_quitReactorInternal = new QuitReactorInternal();
+        m_quitReactorRegistrator = new QuitReactorRegistratorInternal(m_environmentProvider.Service<Native.IQuitReactor>(), m_quitReactorInternal);
+        m_entityToMeshConverter = new(m_environmentProvider, m_logger, m_environmentProvider.Service<Native.IEntityToMeshConverter>());
+        m_protectionManager = new(m_environmentProvider.Service<Native.IProtectionManager>());
+        m_environmentVariablesManager = new(m_environmentProvider.Service<Native.IEnvironmentVariablesManager>());
         m_mainWindowUpdater = new();
-        m_mouseClickReactor = new(this);
+        m_mouseClickReactor = new();
         m_mouseClickReactorRegistrator = new(m_mouseClickReactor);
 
     }
 
     internal CadEnvironmentInternalProvider GetCadEnvironmentProvider() => m_environmentProvider;
 
+    private Prisarix.Common.Logging.ILogger m_logger = new Logger();
     private MTextCreatorInternal m_mTextCreator;
     private CadEnvironmentInternalProvider m_environmentProvider;
     private CadObjectDescriptorKeeper m_cadObjectDescriptorKeeper;
@@ -205,14 +211,14 @@ internal sealed unsafe class CadEnvironmentProviderHolder : IDisposable
 
         if (m_cadDatabaseLifetimeReactor is not null)
         {
-            Native.Module1.CliCadDatabaseLifetimeReactor_Dispose(m_cadDatabaseLifetimeReactor);
-            Native.Module1.delete(m_cadDatabaseLifetimeReactor, 40);
+            global::Module1.CliCadDatabaseLifetimeReactor_Dispose(m_cadDatabaseLifetimeReactor);
+            global::Module1.delete(m_cadDatabaseLifetimeReactor, 40);
         }
 
         if (m_dbObjectLifetimeReactor is not null)
         {
-            Native.Module1.CliDbObjectLifetimeReactor_Dispose(m_dbObjectLifetimeReactor);
-            Native.Module1.delete(m_dbObjectLifetimeReactor, 32);
+            global::Module1.CliDbObjectLifetimeReactor_Dispose(m_dbObjectLifetimeReactor);
+            global::Module1.delete(m_dbObjectLifetimeReactor, 32);
         }
 
         m_currentDocumentSwitcher?.Dispose();

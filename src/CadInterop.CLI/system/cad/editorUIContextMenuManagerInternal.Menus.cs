@@ -1,0 +1,24 @@
+using Prisarix.CadInterop.EditorContextMenu;
+
+namespace Prisarix.CadInterop
+{
+    internal sealed partial class EditorUIContextMenuManagerInternal
+    {
+        /// <summary>Attaches the plug-in's menu to the CAD's context menu of a kind of object.</summary>
+        public unsafe void AddMenu(MenuDescriptor descriptor, CadObjectDescriptor objectDescriptor)
+        {
+            base.ThrowIfDisposed();
+            Guard.ThrowIf.Argument.IsNull(descriptor, nameof(descriptor));
+            Guard.ThrowIf.Argument.IsNull(objectDescriptor, nameof(objectDescriptor));
+
+            global::CLI.IEditorUIContextMenu* menu = global::Module1.IEditorUIContextMenuFactory_Create(m_editorUIContextMenuFactory, descriptor.Name);
+            Throw.IfFail(global::Module1.IEditorUIContextMenuAttacher_Attach(m_editorUIContextMenuAttacher, menu, objectDescriptor.Name));
+            m_menus.Add(descriptor, objectDescriptor);
+        }
+
+        private unsafe bool RemoveMenu(MenuDescriptor descriptor, CadObjectDescriptor objectDescriptor)
+        {
+            return global::Module1.IEditorUIContextMenuAttacher_Detach(m_editorUIContextMenuAttacher, descriptor.Name, objectDescriptor.Name);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using Prisarix.CadInterop.Objects;
+using Prisarix.CadInterop.Objects.CustomObjects;
+using System.Runtime.InteropServices;
+
+internal unsafe sealed partial class ObjectMapping
+{
+    private CadObjectFactory m_cadObjectFactory;
+
+    internal ObjectMapping(CadObjectFactory cadObjectFactory)
+    {
+        m_cadObjectFactory = cadObjectFactory;
+        var needsDispose = false;
+        try
+        {
+            Guard.ThrowIf.Argument.IsNull(cadObjectFactory, "cadObjectFactory");
+            needsDispose = true;
+        }
+        finally
+        {
+            if (!needsDispose)
+                Dispose(true);
+        }
+    }
+
+    public T Map<T>(IGateCadDbObject *obj) where T : ICadDbObject
+    {
+        ThrowIfDisposed();
+        return (T)MapInternal(obj);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public bool TryMap<T>(IGateCadDbObject *obj, ref T mappedObject) where T : ICadDbObject
+    {
+        ThrowIfDisposed();
+        var temp = MapInternal(obj);
+        mappedObject = temp is T mapped ? mapped : default(T);
+        return temp is T;
+    }
+
+    /// <summary>
+    /// The wrapper of a native object: a custom object is the plug-in's object that the primitives
+    /// factory bound to it; any other gets the program's wrapper of its kind.
+    /// </summary>
+    private ICadDbObject MapInternal(IGateCadDbObject *obj)
+    {
+        Guard.ThrowIf.Argument.IsNullPointer(obj, "obj");
+        CliCadDbObject* implementation = global::Module1.IGateCadDbObject_Implementation(obj);
+        if (implementation != null)
+        {
+            Guard.ThrowIf.Field.IsNull(m_cadPrimitivesFactoryInternal, "m_cadPrimitivesFactoryInternal");
+            return m_cadPrimitivesFactoryInternal.GetCustomObject(implementation);
+        }
+        return m_cadObjectFactory.Create(obj);
+    }
+}

@@ -1,0 +1,146 @@
+// Stand-in CAD, native API: opening objects, iterating containers and id mappings, custom
+// classes and their objects.
+using System.Linq;
+using Prisarix.CadInterop;
+using Prisarix.CadInterop.Objects.CustomObjects;
+using StandInCad;
+
+internal static unsafe partial class Module1
+{
+    internal static ErrorStatus IOpenCadObjectService_Open(Native.IOpenCadObjectService* self, long id, OpenMode mode, bool openErased, IGateCadDbObject** opened)
+    {
+        DbObject dbObject = Get<Cad>(self).FindObject(id);
+        if (dbObject == null)
+        {
+            return ErrorStatus.KeyNotFound;
+        }
+        if (dbObject.Erased && !openErased)
+        {
+            return ErrorStatus.WasErased;
+        }
+        dbObject.OpenCount++;
+        *opened = dbObject.Native<IGateCadDbObject>();
+        return ErrorStatus.Ok;
+    }
+
+    internal static string IGateCadDbObject_Kind(IGateCadDbObject* self)
+    {
+        return Get<DbObject>(self).Kind;
+    }
+
+    internal static CliCadDbObject* IGateCadDbObject_Implementation(IGateCadDbObject* self)
+    {
+        return (CliCadDbObject*)Get<DbObject>(self).Implementation;
+    }
+
+    internal static ErrorStatus IGateCadDbObject_Close(IGateCadDbObject* self)
+    {
+        DbObject dbObject = Get<DbObject>(self);
+        if (dbObject.OpenCount == 0)
+        {
+            return ErrorStatus.NotOpenForRead;
+        }
+        dbObject.OpenCount--;
+        return ErrorStatus.Ok;
+    }
+
+    internal static ErrorStatus IGateCadDbObject_DisableUndoRecording(IGateCadDbObject* self, bool disable)
+    {
+        Get<DbObject>(self).UndoRecording = !disable;
+        return ErrorStatus.Ok;
+    }
+
+    internal static IGateDbObjectIterator* IGateDbBlockTableRecord_NewIterator(IGateDbBlockTableRecord* self, bool skipErasedEntities)
+    {
+        DbObject record = Get<DbObject>(self);
+        var entries = skipErasedEntities ? record.LiveEntries : record.Entries;
+        return new Iterator<long>(entries.Select(e => e.Id)).Native<IGateDbObjectIterator>();
+    }
+
+    internal static void IGateDbBlockTableRecord_DeleteIterator(IGateDbBlockTableRecord* self, IGateDbObjectIterator* iterator)
+    {
+        Get<Iterator<long>>(iterator).ReleaseNative();
+    }
+
+    internal static bool IGateDbObjectIterator_Done(IGateDbObjectIterator* self)
+    {
+        return Get<Iterator<long>>(self).Done;
+    }
+
+    internal static void IGateDbObjectIterator_Step(IGateDbObjectIterator* self)
+    {
+        Get<Iterator<long>>(self).Step();
+    }
+
+    internal static long IGateDbObjectIterator_ObjectId(IGateDbObjectIterator* self)
+    {
+        return Get<Iterator<long>>(self).Item;
+    }
+
+    internal static Native.IDbIdMappingIterator* IDbIdMapping_NewIterator(Native.IDbIdMapping* self)
+    {
+        return new Iterator<(long, long)>(Get<IdMapping>(self).Pairs).Native<Native.IDbIdMappingIterator>();
+    }
+
+    internal static void IDbIdMapping_DeleteIterator(Native.IDbIdMapping* self, Native.IDbIdMappingIterator* iterator)
+    {
+        Get<Iterator<(long, long)>>(iterator).ReleaseNative();
+    }
+
+    internal static bool IDbIdMappingIterator_Done(Native.IDbIdMappingIterator* self)
+    {
+        return Get<Iterator<(long, long)>>(self).Done;
+    }
+
+    internal static void IDbIdMappingIterator_Step(Native.IDbIdMappingIterator* self)
+    {
+        Get<Iterator<(long, long)>>(self).Step();
+    }
+
+    internal static long IDbIdMappingIterator_Key(Native.IDbIdMappingIterator* self)
+    {
+        return Get<Iterator<(long Key, long Value)>>(self).Item.Key;
+    }
+
+    internal static long IDbIdMappingIterator_Value(Native.IDbIdMappingIterator* self)
+    {
+        return Get<Iterator<(long Key, long Value)>>(self).Item.Value;
+    }
+
+    internal static ErrorStatus ICadDbObjectInheritorRegister_Register(Native.ICadDbObjectInheritorRegister* self, string className, nint create)
+    {
+        return Get<Cad>(self).CustomClasses.TryAdd(className, create) ? ErrorStatus.Ok : ErrorStatus.DuplicatedKey;
+    }
+
+    internal static void ICadDbObjectInheritorRegister_Unregister(Native.ICadDbObjectInheritorRegister* self, nint create)
+    {
+        Cad cad = Get<Cad>(self);
+        foreach (string className in cad.CustomClasses.Where(c => c.Value == create).Select(c => c.Key).ToList())
+        {
+            cad.CustomClasses.Remove(className);
+        }
+    }
+
+    /// <summary>Creates a new object of a registered custom class, implemented by the bridge's native object.</summary>
+    internal static ErrorStatus ICadPrimitivesFactory_CreateCustomObject(Native.ICadPrimitivesFactory* self, string className, CliCadDbObject* implementation, IGateCadDbObject** created)
+    {
+        if (!Get<Cad>(self).CustomClasses.ContainsKey(className))
+        {
+            return ErrorStatus.InvalidInput;
+        }
+        var dbObject = new DbObject(0, className, null, null) { Implementation = (nint)implementation };
+        *created = dbObject.Native<IGateCadDbObject>();
+        return ErrorStatus.Ok;
+    }
+
+    internal static CliCadDbObject* ConstructCliCadDbObject(CliCadDbObject* self, CadDbObjectBase managedObject)
+    {
+        Attach(self, managedObject);
+        return self;
+    }
+
+    internal static CadDbObjectBase CliCadDbObject_ManagedObject(CliCadDbObject* self)
+    {
+        return Get<CadDbObjectBase>(self);
+    }
+}
