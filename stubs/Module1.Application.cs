@@ -1,4 +1,4 @@
-// Stand-in CAD, native API: commands, context menus, custom object snap modes, palettes and
+// Stand-in CAD, native API: context menus, custom object snap modes, palettes and
 // the parts of a draw.
 using System.Linq;
 using Prisarix.CadInterop;
@@ -7,17 +7,6 @@ using StandInCad;
 
 internal static unsafe partial class Module1
 {
-    internal static ErrorStatus ICadCommandManager_AddCommand(Native.ICadCommandManager* self, string name, Native.CadCommandType type, nint command)
-    {
-        Get<Cad>(self).Commands[name] = (type, command);
-        return ErrorStatus.Ok;
-    }
-
-    internal static void ICadCommandManager_RemoveCommand(Native.ICadCommandManager* self, string name)
-    {
-        Get<Cad>(self).Commands.Remove(name);
-    }
-
     internal static CLI.IEditorUIContextMenu* IEditorUIContextMenuFactory_Create(Native.IEditorUIContextMenuFactory* self, string name)
     {
         return new Part(name).Native<CLI.IEditorUIContextMenu>();

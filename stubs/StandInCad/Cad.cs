@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace StandInCad
 {
-    internal sealed class Cad : NativeObject
+    internal sealed partial class Cad : NativeObject
     {
         private long m_nextDatabaseId;
 
