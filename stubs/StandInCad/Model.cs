@@ -15,7 +15,7 @@ namespace StandInCad
         internal string Name { get; }
     }
 
-    internal sealed class Document : NativeObject
+    internal sealed partial class Document : NativeObject
     {
         internal Document(string name, Database database) : base(24)
         {
@@ -32,7 +32,7 @@ namespace StandInCad
         internal Part SelectionSetManager { get; } = new Part();
     }
 
-    internal sealed class Database : NativeObject
+    internal sealed partial class Database : NativeObject
     {
         private static long s_nextObjectId;
 
@@ -73,7 +73,7 @@ namespace StandInCad
         }
     }
 
-    internal sealed class DbObject : NativeObject
+    internal sealed partial class DbObject : NativeObject
     {
         internal DbObject(long id, string kind, Database database, DbObject owner) : base(24)
         {
@@ -106,7 +106,7 @@ namespace StandInCad
     }
 
     /// <summary>The pairs of ids that a deep clone made.</summary>
-    internal sealed class IdMapping : NativeObject
+    internal sealed partial class IdMapping : NativeObject
     {
         internal IdMapping() : base(8)
         {
@@ -116,7 +116,7 @@ namespace StandInCad
     }
 
     /// <summary>A palette of the CAD that can be resized and closed.</summary>
-    internal sealed class Palette : NativeObject
+    internal sealed partial class Palette : NativeObject
     {
         internal Palette() : base(8)
         {
@@ -137,7 +137,7 @@ namespace StandInCad
     }
 
     /// <summary>What the CAD hands an object to draw itself with: its traits, context, geometry and viewport.</summary>
-    internal sealed class Draw : NativeObject
+    internal sealed partial class Draw : NativeObject
     {
         internal Draw() : base(8)
         {
