@@ -12,7 +12,7 @@ internal static unsafe partial class Module1
     {
         "IInputManager", "ICadCommandManager", "IEditorUIContextMenuAttacher", "IEditorUIContextMenuFactory",
         "ICadWindowManager", "IJigFactory", "ICadPaletteSetFactory", "ICustomOsnapManager", "ICustomOsnapActivator",
-        "IViewReactorManager", "IEditorReactor", "IGateMouseClickReactor"
+        "IViewReactorManager"
     };
 
     internal static ErrorStatus CLI_CadEnvironmentReactor_Connect(CLI_CadEnvironmentReactor* reactor, Native.ICadEnvironment** environment)
