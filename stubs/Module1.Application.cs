@@ -14,7 +14,13 @@ internal static unsafe partial class Module1
 
     internal static ErrorStatus IEditorUIContextMenuAttacher_Attach(Native.IEditorUIContextMenuAttacher* self, CLI.IEditorUIContextMenu* menu, string kind)
     {
-        Get<Cad>(self).ContextMenus.Add((Get<Part>(menu), kind));
+        Cad cad = Get<Cad>(self);
+        Part attached = Get<Part>(menu);
+        if (cad.ContextMenus.Any(m => m.Menu.Name == attached.Name && m.Kind == kind))
+        {
+            return ErrorStatus.DuplicatedKey;
+        }
+        cad.ContextMenus.Add((attached, kind));
         return ErrorStatus.Ok;
     }
 

@@ -12,12 +12,17 @@ internal static unsafe partial class Module1
 
     internal static Native.IDocumentIterator* IGateDocManager_NewDocumentIterator(IGateDocManager* self)
     {
-        return new Iterator<Document>(Get<Cad>(self).Documents).Native<Native.IDocumentIterator>();
+        Cad cad = Get<Cad>(self);
+        var iterator = new Iterator<Document>(cad.Documents);
+        cad.DocumentIterators.Add(iterator);
+        return iterator.Native<Native.IDocumentIterator>();
     }
 
     internal static void IGateDocManager_DeleteDocumentIterator(IGateDocManager* self, Native.IDocumentIterator* iterator)
     {
-        Get<Iterator<Document>>(iterator).ReleaseNative();
+        Iterator<Document> deleted = Get<Iterator<Document>>(iterator);
+        Get<Cad>(self).DocumentIterators.Remove(deleted);
+        deleted.ReleaseNative();
     }
 
     internal static Native.ICadDocument* IGateDocManager_CurrentDocument(IGateDocManager* self)

@@ -52,12 +52,16 @@ internal static unsafe partial class Module1
     {
         DbObject record = Get<DbObject>(self);
         var entries = skipErasedEntities ? record.LiveEntries : record.Entries;
-        return new Iterator<long>(entries.Select(e => e.Id)).Native<IGateDbObjectIterator>();
+        var iterator = new Iterator<long>(entries.Select(e => e.Id));
+        Cad.Current.ObjectIterators.Add(iterator);
+        return iterator.Native<IGateDbObjectIterator>();
     }
 
     internal static void IGateDbBlockTableRecord_DeleteIterator(IGateDbBlockTableRecord* self, IGateDbObjectIterator* iterator)
     {
-        Get<Iterator<long>>(iterator).ReleaseNative();
+        Iterator<long> deleted = Get<Iterator<long>>(iterator);
+        Cad.Current.ObjectIterators.Remove(deleted);
+        deleted.ReleaseNative();
     }
 
     internal static bool IGateDbObjectIterator_Done(IGateDbObjectIterator* self)
@@ -77,12 +81,16 @@ internal static unsafe partial class Module1
 
     internal static Native.IDbIdMappingIterator* IDbIdMapping_NewIterator(Native.IDbIdMapping* self)
     {
-        return new Iterator<(long, long)>(Get<IdMapping>(self).Pairs).Native<Native.IDbIdMappingIterator>();
+        var iterator = new Iterator<(long, long)>(Get<IdMapping>(self).Pairs);
+        Cad.Current.IdMappingIterators.Add(iterator);
+        return iterator.Native<Native.IDbIdMappingIterator>();
     }
 
     internal static void IDbIdMapping_DeleteIterator(Native.IDbIdMapping* self, Native.IDbIdMappingIterator* iterator)
     {
-        Get<Iterator<(long, long)>>(iterator).ReleaseNative();
+        Iterator<(long, long)> deleted = Get<Iterator<(long, long)>>(iterator);
+        Cad.Current.IdMappingIterators.Remove(deleted);
+        deleted.ReleaseNative();
     }
 
     internal static bool IDbIdMappingIterator_Done(Native.IDbIdMappingIterator* self)

@@ -58,10 +58,10 @@ internal unsafe sealed class DbObjectReactorRegisterInternal : Disposable, IDbOb
         Guard.ThrowIf.Argument.IsNull(dbObject, "dbObject");
         Guard.ThrowIf.Argument.IsNull(reactor, "reactor");
         ThrowIfDisposed();
-        DbObjectReactor *cliReactor = m_cliDbObjectReactorFactory.Create(reactor);
         DeleteCallbackDelegate deleteCallback = RemoveWrapper;
-        m_registeredReactors.Add(dbObject, new DbObjectReactorWrapper(cliReactor));
         m_registeredDeleteCallbacks.Add(dbObject, deleteCallback);
+        DbObjectReactor *cliReactor = m_cliDbObjectReactorFactory.Create(reactor);
+        m_registeredReactors.Add(dbObject, new DbObjectReactorWrapper(cliReactor));
         Throw.IfFail(global::Module1.IDbObjectReactorListenerRegister_AddReactor(m_listenerRegister,
             ((NativeObjectWrapper)dbObject.NativeObject).ToPointer(), (CLI.IDbObjectReactor*)cliReactor,
             Marshal.GetFunctionPointerForDelegate(deleteCallback)));

@@ -29,7 +29,7 @@ namespace Prisarix.CadInterop.CLI
 
             if (doc != null)
             {
-                CadDocumentCookie cookie = new CadDocumentCookie(doc, true);
+                using CadDocumentCookie cookie = new CadDocumentCookie(doc, true);
 
                 ApplicationState context = new ApplicationState(cookie);
 

@@ -127,5 +127,5 @@ namespace Prisarix.CadInterop.CLI
             m_managedInputPointMonitor?.Dispose();
             m_managedInputPointFilter?.Dispose();
         }
-}
+    }
 }

@@ -41,5 +41,5 @@ namespace Prisarix.CadInterop.CLI
                 m_cliEditorReactor = null;
             }
         }
-}
+    }
 }

@@ -72,5 +72,5 @@ namespace Prisarix.CadInterop.CLI
             }
             m_managedSelectionSetReactor?.Dispose();
         }
-}
+    }
 }

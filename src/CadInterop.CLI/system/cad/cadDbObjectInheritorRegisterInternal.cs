@@ -52,8 +52,8 @@ namespace Prisarix.CadInterop
             base.ThrowIfDisposed();
             Guard.ThrowIf.Argument.IsNull(descriptor, nameof(descriptor));
             CreateCadDbObjectDelegate createCadDbObject = new CadDbObjectRegisterHelper<T>(m_cadPrimitivesFactoryInternal).CreateCadDbObject;
-            m_cadObjectDescriptorKeeper.Keep(typeof(T), descriptor);
             Throw.IfFail(global::Module1.ICadDbObjectInheritorRegister_Register(m_inheritorRegister, descriptor.Name, Marshal.GetFunctionPointerForDelegate(createCadDbObject)));
+            m_cadObjectDescriptorKeeper.Keep(typeof(T), descriptor);
             m_createCadDbObjectDelegates.Add(createCadDbObject);
         }
 
@@ -63,8 +63,8 @@ namespace Prisarix.CadInterop
             base.ThrowIfDisposed();
             Guard.ThrowIf.Argument.IsNull(descriptor, nameof(descriptor));
             CreateCadDbEntityDelegate createCadDbEntity = new CadDbEntityRegisterHelper<T>(m_cadPrimitivesFactoryInternal).CreateCadDbEntity;
-            m_cadObjectDescriptorKeeper.Keep(typeof(T), descriptor);
             Throw.IfFail(global::Module1.ICadDbObjectInheritorRegister_Register(m_inheritorRegister, descriptor.Name, Marshal.GetFunctionPointerForDelegate(createCadDbEntity)));
+            m_cadObjectDescriptorKeeper.Keep(typeof(T), descriptor);
             m_createCadDbEntityDelegates.Add(createCadDbEntity);
         }
 

@@ -6,8 +6,8 @@ namespace Prisarix.CadInterop
     {
         public unsafe void AddCustomOsnapMode(ICustomOsnapMode customOsnapMode)
         {
-            Guard.ThrowIf.Argument.IsNull(customOsnapMode, nameof(customOsnapMode));
             base.ThrowIfDisposed();
+            Guard.ThrowIf.Argument.IsNull(customOsnapMode, nameof(customOsnapMode));
             CustomOsnapModeInternal customOsnapModeInternal = m_customOsnapModeFactory.Create(customOsnapMode);
             m_osnapModes.Add(customOsnapMode, customOsnapModeInternal);
             try

@@ -11,9 +11,17 @@ namespace Prisarix.CadInterop
             Guard.ThrowIf.Argument.IsNull(descriptor, nameof(descriptor));
             Guard.ThrowIf.Argument.IsNull(objectDescriptor, nameof(objectDescriptor));
 
-            global::CLI.IEditorUIContextMenu* menu = global::Module1.IEditorUIContextMenuFactory_Create(m_editorUIContextMenuFactory, descriptor.Name);
-            Throw.IfFail(global::Module1.IEditorUIContextMenuAttacher_Attach(m_editorUIContextMenuAttacher, menu, objectDescriptor.Name));
             m_menus.Add(descriptor, objectDescriptor);
+            try
+            {
+                global::CLI.IEditorUIContextMenu* menu = global::Module1.IEditorUIContextMenuFactory_Create(m_editorUIContextMenuFactory, descriptor.Name);
+                Throw.IfFail(global::Module1.IEditorUIContextMenuAttacher_Attach(m_editorUIContextMenuAttacher, menu, objectDescriptor.Name));
+            }
+            catch
+            {
+                m_menus.Remove(descriptor);
+                throw;
+            }
         }
 
         private unsafe bool RemoveMenu(MenuDescriptor descriptor, CadObjectDescriptor objectDescriptor)

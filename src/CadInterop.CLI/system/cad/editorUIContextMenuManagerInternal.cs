@@ -20,6 +20,7 @@ namespace Prisarix.CadInterop
             m_editorUIContextMenuFactory = editorUIContextMenuFactory;
             m_environmentProvider = environmentProvider;
             m_logger = logger;
+            m_menus = new Dictionary<MenuDescriptor, CadObjectDescriptor>();
             bool constructed = false;
             try
             {
@@ -29,7 +30,6 @@ namespace Prisarix.CadInterop
                 Guard.ThrowIf.Argument.IsNullPointer(editorUIContextMenuFactory, nameof(editorUIContextMenuFactory));
                 Guard.ThrowIf.Argument.IsNull(environmentProvider, nameof(environmentProvider));
                 Guard.ThrowIf.Argument.IsNull(logger, nameof(logger));
-                m_menus = new Dictionary<MenuDescriptor, CadObjectDescriptor>();
                 constructed = true;
             }
             finally
