@@ -57,6 +57,13 @@ namespace StandInCad
 
         internal List<Part> PaletteSets { get; } = new List<Part>();
 
+        /// <summary>The iterators that the CAD handed out and has not deleted yet.</summary>
+        internal List<Iterator<Document>> DocumentIterators { get; } = new List<Iterator<Document>>();
+
+        internal List<Iterator<long>> ObjectIterators { get; } = new List<Iterator<long>>();
+
+        internal List<Iterator<(long, long)>> IdMappingIterators { get; } = new List<Iterator<(long, long)>>();
+
         /// <summary>Object reactors: the object, the reactor and the callback that deletes it.</summary>
         internal List<(DbObject Object, nint Reactor, nint Delete)> ObjectReactors { get; } = new List<(DbObject, nint, nint)>();
 
@@ -93,6 +100,10 @@ namespace StandInCad
         /// <summary>Closes a drawing: the bridge's lifetime reactors hear of the document and its database.</summary>
         internal unsafe void CloseDrawing(Document document)
         {
+            if (document.LockCount > 0)
+            {
+                throw new System.InvalidOperationException("A locked document cannot be closed");
+            }
             Documents.Remove(document);
             if (CurrentDocument == document)
             {
