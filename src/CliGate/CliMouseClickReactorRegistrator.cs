@@ -1,4 +1,3 @@
-
 using Prisarix.CadInterop.Reactors.MouseClickReactor;
 using Prisarix.CadInterop.Services;
 using Prisarix.Common;

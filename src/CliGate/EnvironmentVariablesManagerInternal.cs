@@ -1,4 +1,3 @@
-
 using Prisarix.CadInterop;
 using Prisarix.Scaffolding;
 

@@ -1,4 +1,3 @@
-
 using Prisarix.CadInterop.Reactors.ApplicationReactors;
 using Prisarix.CadInterop.Services;
 using Prisarix.Common;
