@@ -80,8 +80,7 @@ internal static unsafe partial class Module1
     {
         var monitor = new BridgeObject(0, watcher, Get<Palette>(palette));
         Get<Palette>(palette).Monitors.Add(monitor);
-        Attach(self, monitor);
-        return self;
+        return Attach(self, monitor);
     }
 
     internal static bool CadPaletteStateMonitor_IsAlive(CadPaletteStateMonitor* self)

@@ -34,8 +34,7 @@ internal static unsafe partial class Module1
 
     internal static CliCadDbObject* ConstructCliCadDbObject(CliCadDbObject* self, CadDbObjectBase managedObject)
     {
-        Attach(self, managedObject);
-        return self;
+        return Attach(self, managedObject);
     }
 
     internal static CadDbObjectBase CliCadDbObject_ManagedObject(CliCadDbObject* self)

@@ -5,11 +5,6 @@ using StandInCad;
 
 internal static unsafe partial class Module1
 {
-    internal static IGateDocManager* CadEnvironment_DocManager()
-    {
-        return Cad.Current.Native<IGateDocManager>();
-    }
-
     internal static Native.IDocumentIterator* IGateDocManager_NewDocumentIterator(IGateDocManager* self)
     {
         Cad cad = Get<Cad>(self);
@@ -70,10 +65,5 @@ internal static unsafe partial class Module1
         }
         document.LockCount += lockDocument ? 1 : -1;
         return ErrorStatus.Ok;
-    }
-
-    internal static IGateCadDatabase* ICadDocument_Database(Native.ICadDocument* self)
-    {
-        return Get<Document>(self).Database.Native<IGateCadDatabase>();
     }
 }

@@ -44,7 +44,7 @@ internal static unsafe partial class Module1
 
     internal static CadDatabaseLifetimeReactor* ConstructCliCadDatabaseLifetimeReactor(CadDatabaseLifetimeReactor* self, nint databaseDestroyed)
     {
-        return (CadDatabaseLifetimeReactor*)Construct(self, "DatabaseLifetime", new BridgeObject(databaseDestroyed));
+        return Construct(self, "DatabaseLifetime", new BridgeObject(databaseDestroyed));
     }
 
     internal static void CliCadDatabaseLifetimeReactor_Dispose(CadDatabaseLifetimeReactor* self)
@@ -54,7 +54,7 @@ internal static unsafe partial class Module1
 
     internal static DbObjectLifetimeReactor* ConstructCliDbObjectLifetimeReactor(DbObjectLifetimeReactor* self, nint documentDestroyed)
     {
-        return (DbObjectLifetimeReactor*)Construct(self, "DocumentLifetime", new BridgeObject(documentDestroyed));
+        return Construct(self, "DocumentLifetime", new BridgeObject(documentDestroyed));
     }
 
     internal static void CliDbObjectLifetimeReactor_Dispose(DbObjectLifetimeReactor* self)
@@ -65,8 +65,7 @@ internal static unsafe partial class Module1
     internal static DatabaseReactor* ConstructDatabaseReactor(DatabaseReactor* self, DatabaseReactorInternal databaseReactorInternal,
         ICadDatabaseCachingFactory cadDatabaseCachingFactory, IObjectMapping objectMapping)
     {
-        Attach(self, new BridgeObject(0, databaseReactorInternal, cadDatabaseCachingFactory, objectMapping));
-        return self;
+        return Attach(self, new BridgeObject(0, databaseReactorInternal, cadDatabaseCachingFactory, objectMapping));
     }
 
     internal static void DestructDatabaseReactor(DatabaseReactor* self)
@@ -90,10 +89,9 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Constructs a native class of the bridge in its block and registers it with the CAD.</summary>
-    private static void* Construct(void* self, string kind, BridgeObject bridgeObject)
+    private static T* Construct<T>(T* self, string kind, BridgeObject bridgeObject) where T : unmanaged
     {
-        Attach(self, bridgeObject);
         Cad.Current.Register(self, kind);
-        return self;
+        return Attach(self, bridgeObject);
     }
 }

@@ -17,56 +17,47 @@ internal static unsafe partial class Module1
 {
     internal static EditorReactor* ConstructEditorReactor(EditorReactor* self, EditorReactorInternal managedReactor)
     {
-        Attach(self, new BridgeObject(0, managedReactor));
-        return self;
+        return Attach(self, new BridgeObject(0, managedReactor));
     }
 
     internal static DocManagerReactor* ConstructDocManagerReactor(DocManagerReactor* self, DocManagerReactorInternal managedReactor)
     {
-        Attach(self, new BridgeObject(0, managedReactor));
-        return self;
+        return Attach(self, new BridgeObject(0, managedReactor));
     }
 
     internal static QuitReactor* ConstructQuitReactor(QuitReactor* self, QuitReactorInternal managedReactor)
     {
-        Attach(self, new BridgeObject(0, managedReactor));
-        return self;
+        return Attach(self, new BridgeObject(0, managedReactor));
     }
 
     internal static ViewReactor* ConstructViewReactor(ViewReactor* self, ViewReactorInternal managedReactor)
     {
-        Attach(self, new BridgeObject(0, managedReactor));
-        return self;
+        return Attach(self, new BridgeObject(0, managedReactor));
     }
 
     internal static SelectionSetReactor* ConstructSelectionSetReactor(SelectionSetReactor* self, SelectionSetReactorInternal managedReactor, ICadDatabaseCachingFactory cadDatabaseCachingFactory)
     {
-        Attach(self, new BridgeObject(0, managedReactor, cadDatabaseCachingFactory));
-        return self;
+        return Attach(self, new BridgeObject(0, managedReactor, cadDatabaseCachingFactory));
     }
 
     internal static InputContextReactor* ConstructInputContextReactor(InputContextReactor* self, InputContextReactorInternal managedReactor, ICadDocumentCachingFactory cadDocumentCachingFactory)
     {
-        Attach(self, new BridgeObject(0, managedReactor, cadDocumentCachingFactory));
-        return self;
+        return Attach(self, new BridgeObject(0, managedReactor, cadDocumentCachingFactory));
     }
 
     internal static InputPointMonitor* ConstructInputPointMonitor(InputPointMonitor* self, InputPointMonitorInternal managedMonitor, ICadDocumentCachingFactory cadDocumentCachingFactory)
     {
-        Attach(self, new BridgeObject(0, managedMonitor, cadDocumentCachingFactory));
-        return self;
+        return Attach(self, new BridgeObject(0, managedMonitor, cadDocumentCachingFactory));
     }
 
     internal static CLIInputPointFilter* ConstructCLIInputPointFilter(CLIInputPointFilter* self, InputPointFilterInternal managedFilter, ICadDocumentCachingFactory cadDocumentCachingFactory)
     {
-        Attach(self, new BridgeObject(0, managedFilter, cadDocumentCachingFactory));
-        return self;
+        return Attach(self, new BridgeObject(0, managedFilter, cadDocumentCachingFactory));
     }
 
     internal static DbObjectReactor* ConstructDbObjectReactor(DbObjectReactor* self, DbObjectReactorInternal managedReactor, IObjectMapping objectMapping)
     {
-        Attach(self, new BridgeObject(0, managedReactor, objectMapping));
-        return self;
+        return Attach(self, new BridgeObject(0, managedReactor, objectMapping));
     }
 
     internal static DbObjectReactorInternal DbObjectReactor_ManagedReactor(DbObjectReactor* self)

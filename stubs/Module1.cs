@@ -35,6 +35,13 @@ internal static unsafe partial class Module1
         *(nint*)block = GCHandle.ToIntPtr(GCHandle.Alloc(target));
     }
 
+    /// <summary>Makes a block of a native class stand for a managed object of the stand-in, and gives it back.</summary>
+    internal static T* Attach<T>(T* block, object target) where T : unmanaged
+    {
+        Attach((void*)block, target);
+        return block;
+    }
+
     /// <summary>The stand-in object behind a native pointer.</summary>
     internal static T Get<T>(void* block) where T : class
     {
