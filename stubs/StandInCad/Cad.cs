@@ -97,7 +97,7 @@ namespace StandInCad
             return database;
         }
 
-        /// <summary>Closes a drawing: the bridge's lifetime reactors hear of the document and its database.</summary>
+        /// <summary>Closes a drawing: the bridge's lifetime reactors hear of the document and its database, and the reactors of its objects are deleted.</summary>
         internal unsafe void CloseDrawing(Document document)
         {
             if (document.LockCount > 0)
@@ -111,6 +111,10 @@ namespace StandInCad
             }
             Notify("DocumentLifetime", document.Native<Native.ICadDocument>());
             Notify("DatabaseLifetime", document.Database.Native<IGateCadDatabase>());
+            foreach (DbObject dbObject in document.Database.Objects.Values)
+            {
+                DeleteObjectReactors(dbObject);
+            }
             Databases.Remove(document.Database);
             document.Database.Destroy();
             document.ReleaseNative();

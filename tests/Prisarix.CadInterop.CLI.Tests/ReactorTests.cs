@@ -50,8 +50,17 @@ namespace Prisarix.CadInterop.CLI.Tests
             bridge.Cad.DeleteObjectReactors(dbObject);
 
             Assert.True(Bridge.IsDisposed(managed));
+
+            Database db = bridge.Cad.Documents[0].Database;
+            ICadDbObject circle = null;
+            Assert.True(bridge.Service<OpenCadObjectServiceInternal>("m_openCadObjectService").TryOpen(new ObjectId(db.Add("Circle", db.ModelSpace).Id), OpenMode.ForRead, ref circle));
+            bridge.Service<DbObjectReactorRegisterInternal>("m_dbObjectReactorRegister").AddReactor(circle, reactor);
+            bridge.Cad.CloseDrawing(bridge.Cad.Documents[0]);
+
+            Assert.Empty(bridge.Cad.ObjectReactors);
             bridge.Dispose();
             Assert.Empty(bridge.Cad.Registrations);
+            Assert.False(bridge.Cad.Connected);
         }
 
         [Fact]
