@@ -6,7 +6,6 @@ internal sealed class QuitReactorRegistratorInternal : Disposable
     private unsafe IQuitReactor* m_nativeQuitReactor;
     private unsafe CLI.IQuitReactor* m_cliQuitReactor;
 
-    /// <summary>Registers the native reactor over the managed one with the CAD for as long as this lives.</summary>
     internal unsafe QuitReactorRegistratorInternal(Native.IQuitReactor* nativeQuitReactor, Prisarix.CadInterop.Reactors.ApplicationReactors.QuitReactorInternal quitReactorInternal)
     {
         m_nativeQuitReactor = nativeQuitReactor;

@@ -8,7 +8,6 @@ internal sealed class ViewReactorManagerInternal : Disposable
     private Prisarix.CadInterop.Reactors.ViewReactor.ViewReactorInternal m_managedViewReactor;
     private unsafe CLI.IViewReactor* m_cliViewReactor;
 
-    /// <summary>Registers the native reactor over the managed one with the CAD for as long as this lives.</summary>
     internal unsafe ViewReactorManagerInternal(Native.IViewReactorManager* viewReactorManager, Prisarix.CadInterop.Reactors.ViewReactor.ViewReactorInternal managedViewReactor)
     {
         m_viewReactorManager = viewReactorManager;

@@ -27,7 +27,7 @@ internal static unsafe partial class Module1
         {
             return ErrorStatus.InvalidInput;
         }
-        var dbObject = new DbObject(0, className, null, null) { Implementation = (nint)implementation };
+        var dbObject = new DbObject(0, className, null) { Implementation = (nint)implementation };
         *created = dbObject.Native<IGateCadDbObject>();
         return ErrorStatus.Ok;
     }

@@ -35,7 +35,6 @@ namespace Prisarix.CadInterop.CadPalettes
         void Destroy();
     }
 
-    /// <summary>A palette set of the CAD; disposing it destroys it in the CAD.</summary>
     public sealed class CadPaletteSet : Disposable
     {
         private ICadPaletteSetInternal m_paletteSet;
@@ -44,15 +43,6 @@ namespace Prisarix.CadInterop.CadPalettes
         {
             Guard.ThrowIf.Argument.IsNull(paletteSet, nameof(paletteSet));
             m_paletteSet = paletteSet;
-        }
-
-        public PaletteSetId Id
-        {
-            get
-            {
-                ThrowIfDisposed();
-                return m_paletteSet.Id;
-            }
         }
 
         protected sealed override void FreeUnmanagedResources()
@@ -69,7 +59,6 @@ namespace Prisarix.CadInterop.CadPalettes
 
 namespace Prisarix.CadInterop.EditorContextMenu
 {
-    /// <summary>A context menu of the plug-in, known to the CAD by its name.</summary>
     public sealed record MenuDescriptor(string Name);
 
     public interface IContextMenuInternal : IDisposable { }
@@ -115,12 +104,10 @@ namespace Prisarix.CadInterop.ParametricModeling
 
 namespace Prisarix.CadInterop.Context
 {
-    /// <summary>Runs code in the CAD's context through the dispatcher.</summary>
     internal sealed class DispatcherCadContextExecutor : Disposable, IPrisarixDispatcher
     {
     }
 
-    /// <summary>Runs code in the CAD's context when the CAD is idle.</summary>
     internal sealed class OnIdleCadContextExecutor : Disposable
     {
     }

@@ -14,7 +14,6 @@ namespace Prisarix.CadInterop.Commands
         Redraw = 4
     }
 
-    /// <summary>A command that the plug-in adds to the CAD.</summary>
     public interface ICadCommand
     {
         string Name { get; }
@@ -22,7 +21,6 @@ namespace Prisarix.CadInterop.Commands
         CadCommandType Type { get; }
     }
 
-    /// <summary>A command that runs in the current document, which stays locked while it runs.</summary>
     public sealed class ModalCadCommand : ICadCommand
     {
         public ModalCadCommand(string name, CadCommandType type, Action<CadDocumentCookie> execute)
@@ -41,7 +39,6 @@ namespace Prisarix.CadInterop.Commands
         internal Action<CadDocumentCookie> Execute { get; }
     }
 
-    /// <summary>A command that runs in the application's session context.</summary>
     public sealed class SessionCadCommand : ICadCommand
     {
         public SessionCadCommand(string name, CadCommandType type, Action execute)
@@ -67,7 +64,6 @@ namespace Prisarix.CadInterop.Commands
         void AddCadCommand(SessionCadCommand command);
     }
 
-    /// <summary>How the CAD knows a command: by its name.</summary>
     internal sealed record CadCommandDescription
     {
         internal CadCommandDescription(ICadCommand command)
@@ -78,7 +74,6 @@ namespace Prisarix.CadInterop.Commands
         internal string Name { get; }
     }
 
-    /// <summary>Runs the plug-in's commands that the CAD calls by their description.</summary>
     internal sealed class CadCommandExecutor : Disposable
     {
         private readonly Dictionary<CadCommandDescription, ICadCommand> m_commands = new Dictionary<CadCommandDescription, ICadCommand>();

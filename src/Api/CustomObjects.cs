@@ -2,7 +2,6 @@ using Prisarix.CadInterop.Objects.Primitives;
 
 namespace Prisarix.CadInterop.Objects.CustomObjects
 {
-    /// <summary>Base of a plug-in's custom object class, bound to its native counterpart in the CAD.</summary>
     public abstract class CadDbObjectBase : ICadDbObject, ICadDbObjectInternal
     {
         private NativeObjectWrapper m_nativeObjectWrapper;
@@ -41,7 +40,6 @@ namespace Prisarix.CadInterop.Objects.CustomObjects
         }
     }
 
-    /// <summary>Base of a plug-in's custom entity class.</summary>
     public abstract class CadDbEntityBase : CadDbObjectBase, ICadDbEntity
     {
     }

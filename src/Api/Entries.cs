@@ -4,7 +4,6 @@ using Prisarix.Scaffolding;
 
 namespace Prisarix.CadInterop.Objects.Primitives.Entries
 {
-    /// <summary>An entry for a new object of type T in a database container.</summary>
     public class CadDbEntryBase<T> where T : class, ICadDbObject
     {
         private readonly ICadDbObject m_container;
@@ -18,7 +17,6 @@ namespace Prisarix.CadInterop.Objects.Primitives.Entries
         }
     }
 
-    /// <summary>Makes the entries of one kind of container; a container gets it once and disposes it at its last close.</summary>
     public abstract class DbEntryFactory : Disposable
     {
         internal CadDbEntryBase<T> Create<T>(ICadDbObject container) where T : class, ICadDbObject
@@ -28,7 +26,6 @@ namespace Prisarix.CadInterop.Objects.Primitives.Entries
         }
     }
 
-    /// <summary>Gives out new entry factories of one kind.</summary>
     public abstract class DbEntryFactoryProvider : Disposable
     {
         protected TFactory Provide<TFactory>() where TFactory : DbEntryFactory, new()
@@ -137,7 +134,6 @@ namespace Prisarix.CadInterop.Objects.Primitives.Entries.DbPolyFaceMeshEntries
 
 namespace Prisarix.CadInterop.Objects.Primitives.Entries.DbDictionaryEntries
 {
-    /// <summary>What a dictionary entry is made for: the dictionary and the key of the new object.</summary>
     public sealed record DbDictionaryEntryData(IDbDictionaryInternal Dictionary, string Key);
 
     public sealed class DbDictionaryEntryFactory : DbEntryFactory

@@ -2,22 +2,18 @@ using System;
 
 namespace Prisarix.CadInterop.Exceptions
 {
-    /// <summary>Status the CAD reported that has no exception of its own.</summary>
     public sealed class UnknownException : Exception
     {
         public UnknownException(string message) : base(message) { }
     }
 
-    /// <summary>A Windows API call failed.</summary>
     public sealed class WinAPIException : Exception
     {
         public WinAPIException(string message) : base(message) { }
     }
 
-    /// <summary>The CAD runs without its application (a database-only session).</summary>
     public sealed class CadApplicationNotRunningException : Exception { }
 
-    /// <summary>The document was closed by the CAD.</summary>
     public sealed class DocumentWasClosedException : Exception { }
 
     public sealed class CreateFailedException : Exception { }

@@ -3,12 +3,10 @@ using Prisarix.Scaffolding;
 
 namespace Prisarix.CadInterop.Objects
 {
-    /// <summary>Native object behind a database object.</summary>
     public interface INativeObjectWrapper
     {
     }
 
-    /// <summary>What can be read of an opened database object.</summary>
     public interface ICadDbObjectReadOnly
     {
         INativeObjectWrapper NativeObject { get; }
@@ -18,7 +16,6 @@ namespace Prisarix.CadInterop.Objects
         int OpenCount { get; }
     }
 
-    /// <summary>An opened database object.</summary>
     public interface ICadDbObject : ICadDbObjectReadOnly
     {
         UndoRecordingCookie DisableUndoRecording();
@@ -26,7 +23,6 @@ namespace Prisarix.CadInterop.Objects
         void Close();
     }
 
-    /// <summary>An opened database entity.</summary>
     public interface ICadDbEntity : ICadDbObject
     {
     }
@@ -36,7 +32,6 @@ namespace Prisarix.CadInterop.Objects
         void WasOpened();
     }
 
-    /// <summary>Keeps the CAD from recording undo for an object until it is disposed.</summary>
     public sealed class UndoRecordingCookie : Disposable
     {
         private unsafe IGateCadDbObject* m_object;
@@ -70,7 +65,6 @@ namespace Prisarix.CadInterop.Objects
         }
     }
 
-    /// <summary>Keeps the database of an opened object.</summary>
     internal sealed class CadDatabaseCookie
     {
     }

@@ -11,13 +11,11 @@ using Prisarix.Scaffolding;
 
 namespace Prisarix.CadInterop.Objects.Primitives
 {
-    /// <summary>A document open in the CAD.</summary>
     public interface ICadDocument
     {
         ISelectionSetManager SelectionSetManager { get; }
     }
 
-    /// <summary>Keeps a document locked for the code that works with it, until it is disposed.</summary>
     public sealed class CadDocumentCookie : Disposable
     {
         private unsafe global::Native.ICadDocument* m_document;
@@ -58,7 +56,6 @@ namespace Prisarix.CadInterop.Objects.Primitives
         }
     }
 
-    /// <summary>A drawing database.</summary>
     public interface ICadDatabase
     {
         CadDatabaseId Id { get; }
@@ -143,10 +140,8 @@ namespace Prisarix.CadInterop.Objects.Primitives
     public interface IDbAuditInfo { }
     public interface IDbFiler { }
 
-    /// <summary>The ids of a database container's objects.</summary>
     public interface IDbObjectEnumerable : IEnumerable<ObjectId> { }
 
-    /// <summary>Pairs of ids that a deep clone made.</summary>
     public interface IDbIdMapping : IEnumerable<DbIdPair> { }
 
     public readonly record struct DbIdPair(ObjectId Key, ObjectId Value);
@@ -167,7 +162,6 @@ namespace Prisarix.CadInterop.Objects.Primitives
         void RemoveInputPointFilter();
     }
 
-    /// <summary>Creates entities and custom objects with their native counterparts.</summary>
     public interface ICadPrimitivesFactoryInternal
     {
         CadDbEntityBase CreateEntity(Type type);

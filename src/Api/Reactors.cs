@@ -3,7 +3,6 @@ using Prisarix.Scaffolding;
 
 namespace Prisarix.CadInterop.Reactors
 {
-    /// <summary>Keeps the plug-in's reactors of one kind for the native reactor that calls them.</summary>
     public abstract class ReactorList<TReactor> : Disposable where TReactor : class
     {
         private readonly List<TReactor> m_reactors = new List<TReactor>();
@@ -26,14 +25,8 @@ namespace Prisarix.CadInterop.Reactors
             Guard.ThrowIf.Argument.IsNull(reactor, nameof(reactor));
             m_reactors.Remove(reactor);
         }
-
-        protected override void FreeManagedResources()
-        {
-            m_reactors.Clear();
-        }
     }
 
-    /// <summary>Holds the one plug-in reactor of its kind, if any.</summary>
     public abstract class SingleReactor<TReactor> : Disposable where TReactor : class
     {
         internal TReactor Reactor { get; private set; }
@@ -69,7 +62,6 @@ namespace Prisarix.CadInterop.Reactors.ObjectReactors
 {
     public interface IDbObjectReactor { }
 
-    /// <summary>The managed part of a native object reactor: the plug-in's reactor it calls.</summary>
     public sealed class DbObjectReactorInternal : SingleReactor<IDbObjectReactor>
     {
         private CadEnvironmentInternalProvider m_environmentProvider;

@@ -23,7 +23,6 @@ namespace Prisarix.CadInterop.Services
         ICurrentDocumentCookie WorkWith(ICadDocument document);
     }
 
-    /// <summary>Keeps a document current until it is disposed.</summary>
     public interface ICurrentDocumentCookie : IDisposable { }
 
     public interface IDbObjectReactorRegister
@@ -50,13 +49,11 @@ namespace Prisarix.CadInterop.Services
     internal interface ICadCommandLineManagerInternal { }
     internal interface IPrisarixDispatcher { }
 
-    /// <summary>The input manager with the native input point manager it owns.</summary>
     internal interface IInputManagerInternal : IInputManager
     {
         unsafe Native.IInputPointManager* InputPointManager();
     }
 
-    /// <summary>The CAD's command line.</summary>
     public sealed class CadCommandLineManager : Disposable
     {
         private ICadCommandLineManagerInternal m_commandLineManager;
@@ -68,7 +65,6 @@ namespace Prisarix.CadInterop.Services
         }
     }
 
-    /// <summary>Updates the CAD's main window.</summary>
     public sealed class WindowUpdater
     {
     }

@@ -8,11 +8,11 @@ namespace Prisarix.CadInterop.CLI;
 
 internal unsafe partial class CliDbDimension : CliDbEntity, IDbDimension
 {
-    internal unsafe CliDbDimension(IGateDbDimension* dimension, ICadDatabaseCachingFactory databaseFactory)
-        : base((IGateCadDbEntity*)dimension, databaseFactory)
-    {
-        m_dimension = dimension;
-    }
+	internal unsafe CliDbDimension(IGateDbDimension* dimension, ICadDatabaseCachingFactory databaseFactory)
+		: base((IGateCadDbEntity*)dimension, databaseFactory)
+	{
+		m_dimension = dimension;
+	}
 
 	private IGateDbDimension* m_dimension;
 }

@@ -24,11 +24,6 @@ internal sealed class CliCadDatabase : Disposable, ICadDatabase
     #endregion
 
     #region Initialization and termination
-    /// <param name="database">Native database</param>
-    /// <param name="id">Database id</param>
-    /// <param name="managedDatabaseReactor">Managed part of the database reactor</param>
-    /// <param name="cliDatabaseReactor">Native database reactor, watching the database</param>
-    /// <param name="databaseReactorFactory">Factory that made the native reactor</param>
     internal unsafe CliCadDatabase(IGateCadDatabase* database, CadDatabaseId id,
         DatabaseReactorInternal managedDatabaseReactor, CLI.IDatabaseReactor* cliDatabaseReactor,
         DatabaseReactorFactory databaseReactorFactory)

@@ -58,7 +58,6 @@ internal class CadDatabaseCachingFactory : Disposable, ICadDatabaseCachingFactor
     #endregion
 
     #region Methods
-    /// <summary>The CAD destroyed the database: its wrapper is disposed and no longer given out.</summary>
     internal unsafe void Remove(IGateCadDatabase* database)
     {
         if (m_databases.Remove((nint)database, out ICadDatabase cadDatabase))

@@ -58,8 +58,6 @@ internal class CadDatabaseFactory : Disposable, ICadDatabaseFactory
     #endregion
 
     #region ICadDatabaseFactory implementation
-    /// <summary>Wraps the native database with its reactors: the managed one that keeps the plug-in's
-    /// reactors and the native one, made by the database reactor factory, that the CAD calls.</summary>
     public unsafe ICadDatabase Create(IGateCadDatabase* database)
     {
         ThrowIfDisposed();

@@ -55,7 +55,6 @@ internal class CadDocumentCachingFactory : Disposable, ICadDocumentCachingFactor
     #endregion
 
     #region Methods
-    /// <summary>The CAD destroyed the document: it is closed and no longer given out.</summary>
     internal unsafe void Remove(Native.ICadDocument* nativeDocument)
     {
         if (m_documents.Remove((nint)nativeDocument, out CadDocument document))

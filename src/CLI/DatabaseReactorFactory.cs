@@ -82,7 +82,6 @@ internal sealed class DatabaseReactorFactory : Disposable
         }
     }
 
-    /// <summary>Takes the native reactor from the database it watches and deletes it.</summary>
     internal unsafe void Delete(CLI.IDatabaseReactor* reactor)
     {
         ThrowIf.Argument.IsNullPointer(reactor, "reactor");

@@ -11,7 +11,6 @@ using Prisarix.CadInterop.Objects.Primitives.Polygon;
 using Prisarix.CadInterop.Objects.Primitives.Images;
 using Prisarix.CadInterop.Objects.Primitives.ViewTableRecords;
 
-/// <summary>Decides which wrapper class a native object gets, by the kind the CAD gives it, and makes it.</summary>
 internal unsafe sealed class CadObjectFactory
 {
     private ICadDatabaseCachingFactory m_cadDatabaseCachingFactory;
@@ -51,7 +50,6 @@ internal unsafe sealed class CadObjectFactory
         m_polygonMeshEntryFactoryProvider = polygonMeshEntryFactoryProvider;
     }
 
-    /// <summary>The wrapper of a native object of a kind the program knows, else null.</summary>
     internal ICadDbObject Create(IGateCadDbObject* obj)
     {
         return global::Module1.IGateCadDbObject_Kind(obj) switch

@@ -29,7 +29,6 @@ internal unsafe sealed class CliDbObjectReactorFactory : Disposable
         }
     }
 
-    /// <summary>Makes the native reactor over a managed part that calls the plug-in's reactor.</summary>
     internal DbObjectReactor* Create(IDbObjectReactor reactor)
     {
         ThrowIfDisposed();

@@ -49,10 +49,6 @@ internal unsafe sealed class DbObjectReactorRegisterInternal : Disposable, IDbOb
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     private delegate void DeleteCallbackDelegate(CLI.IDbObjectReactor* reactor);
 
-    /// <summary>
-    /// Registers with the CAD a native reactor, made over the plug-in's reactor, for the object; the
-    /// CAD calls the delete callback when it deletes that reactor.
-    /// </summary>
     public void AddReactor(ICadDbObjectReadOnly dbObject, IDbObjectReactor reactor)
     {
         Guard.ThrowIf.Argument.IsNull(dbObject, "dbObject");

@@ -37,10 +37,6 @@ internal unsafe sealed partial class ObjectMapping
         return temp is T;
     }
 
-    /// <summary>
-    /// The wrapper of a native object: a custom object is the plug-in's object that the primitives
-    /// factory bound to it; any other gets the program's wrapper of its kind.
-    /// </summary>
     private ICadDbObject MapInternal(IGateCadDbObject *obj)
     {
         Guard.ThrowIf.Argument.IsNullPointer(obj, "obj");

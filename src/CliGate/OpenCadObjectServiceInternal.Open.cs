@@ -3,10 +3,6 @@ using Prisarix.CadInterop.Objects;
 
 internal unsafe sealed partial class OpenCadObjectServiceInternal
 {
-    /// <summary>
-    /// Opens the object in the CAD and maps it to its wrapper; false when the CAD does not know the
-    /// id, when the object is erased and erased objects are not asked for, or when it is not a T.
-    /// </summary>
     private bool TryOpen<T>(ObjectId id, OpenMode mode, bool openErased, ref T openedObject) where T : ICadDbObject
     {
         IGateCadDbObject* nativeObject = null;

@@ -5,7 +5,6 @@ namespace Prisarix.CadInterop
 {
     internal sealed partial class CadCommandManagerInternal
     {
-        /// <summary>Registers the command with the CAD under its name and type; the CAD calls the delegate to run it.</summary>
         private unsafe void AddCadCommandInternal(ICadCommand command, Native.CadCommandType type, CommandDelegate nativeDelegate)
         {
             Throw.IfFail(global::Module1.ICadCommandManager_AddCommand(m_cadCommandManager, command.Name, type, Marshal.GetFunctionPointerForDelegate(nativeDelegate)));
@@ -22,7 +21,6 @@ namespace Prisarix.CadInterop
 
     internal static class TypesConverter
     {
-        /// <summary>The CAD's command flags for the command's type; both give each flag the same value.</summary>
         internal static Native.CadCommandType ToCommandType(CadCommandType type)
         {
             return (Native.CadCommandType)type;

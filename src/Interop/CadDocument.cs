@@ -61,7 +61,6 @@ namespace Prisarix.CadInterop
             m_wasClose = true;
         }
 
-        /// <summary>Makes this document the CAD's current one, and its active one when asked to.</summary>
         internal unsafe void MakeCurrent(bool activate)
         {
             Throw.IfFail(global::Module1.ICadDocument_MakeCurrent(NativeInstance(), activate));

@@ -2,7 +2,6 @@ namespace Prisarix.CadInterop
 {
     internal sealed partial class CliDocManager
     {
-        /// <summary>The CAD's current document, or null when it has none.</summary>
         internal unsafe CadDocument CurrentDocument()
         {
             ThrowIfDisposed();

@@ -1,7 +1,8 @@
 // Stand-in CAD: a small in-memory CAD that plays the CAD application behind Module1.
 // It holds documents (one of them current), their databases and objects, and what the
 // bridge registers with it (reactors, commands, classes, menus, object snap modes, palette
-// sets), and it calls the bridge back when its model changes or when it runs a command.
+// sets), and it calls the bridge back when it loads it, closes a drawing, deletes an object's
+// reactors, resizes a palette, runs a command or creates an object of a custom class.
 using System.Collections.Generic;
 using System.Linq;
 

@@ -56,7 +56,7 @@ namespace StandInCad
         /// <summary>Appends a new object of a kind (Line, Circle, BlockTableRecord, ...) to its owner.</summary>
         internal DbObject Add(string kind, DbObject owner)
         {
-            var dbObject = new DbObject(++s_nextObjectId, kind, this, owner);
+            var dbObject = new DbObject(++s_nextObjectId, kind, this);
             Objects.Add(dbObject.Id, dbObject);
             owner?.Entries.Add(dbObject);
             return dbObject;
@@ -75,12 +75,11 @@ namespace StandInCad
 
     internal sealed partial class DbObject : NativeObject
     {
-        internal DbObject(long id, string kind, Database database, DbObject owner) : base(24)
+        internal DbObject(long id, string kind, Database database) : base(24)
         {
             Id = id;
             Kind = kind;
             Database = database;
-            Owner = owner;
         }
 
         internal long Id { get; }
@@ -88,8 +87,6 @@ namespace StandInCad
         internal string Kind { get; }
 
         internal Database Database { get; }
-
-        internal DbObject Owner { get; }
 
         internal bool Erased { get; set; }
 

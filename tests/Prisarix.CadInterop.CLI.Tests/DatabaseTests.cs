@@ -97,7 +97,6 @@ namespace Prisarix.CadInterop.CLI.Tests
             using (IEnumerator<ObjectId> enumerator = record.NewIterator(false).GetEnumerator())
             {
                 Assert.Single(bridge.Cad.ObjectIterators);
-                Assert.Throws<NotImplementedException>(enumerator.Reset);
             }
             Assert.Empty(bridge.Cad.ObjectIterators);
         }

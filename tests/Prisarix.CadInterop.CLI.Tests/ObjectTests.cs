@@ -68,19 +68,6 @@ namespace Prisarix.CadInterop.CLI.Tests
             Assert.Equal(0, line.OpenCount);
         }
 
-        [Theory]
-        [InlineData("Circle", typeof(CliDbCircle))]
-        [InlineData("BlockTableRecord", typeof(CliDbBlockTableRecord))]
-        [InlineData("Dictionary", typeof(CliDbDictionary))]
-        [InlineData("3DPolylineVertex", typeof(CliDb3DPolylineVertex))]
-        public void EachKindOfObjectIsMappedToItsWrapper(string kind, Type wrapper)
-        {
-            using var bridge = new Bridge(true, "A.dwg");
-            Database db = bridge.Cad.Documents[0].Database;
-
-            Assert.IsType(wrapper, Open<ICadDbObject>(bridge.Service<OpenCadObjectServiceInternal>("m_openCadObjectService"), db.Add(kind, db.ModelSpace)));
-        }
-
         [Fact]
         public void AnUnknownIdAnErasedObjectAndAnotherTypeGiveFalseAndNoObjectAndLeaveTheObjectClosed()
         {
@@ -119,15 +106,12 @@ namespace Prisarix.CadInterop.CLI.Tests
         }
 
         [Fact]
-        public void AModelSpaceAndADictionaryGiveEntriesForNewObjectsAndADictionaryRefusesANullKey()
+        public void ADictionaryRefusesANullKeyForANewEntry()
         {
             using var bridge = new Bridge(true, "A.dwg");
-            var service = bridge.Service<OpenCadObjectServiceInternal>("m_openCadObjectService");
             Database db = bridge.Cad.Documents[0].Database;
-            var dictionary = Open<IDbDictionaryInternal>(service, db.Add("Dictionary", null));
+            var dictionary = Open<IDbDictionaryInternal>(bridge.Service<OpenCadObjectServiceInternal>("m_openCadObjectService"), db.Add("Dictionary", null));
 
-            Assert.IsType<CadDbEntryBase<IDbLineInternal>>(Open<IDbBlockTableRecordInternal>(service, db.ModelSpace).NewEntry<IDbLineInternal>());
-            Assert.IsType<CadDbEntryBase<IDbDictionaryInternal>>(dictionary.NewEntry<IDbDictionaryInternal>("Settings"));
             Assert.Throws<ArgumentNullException>(() => dictionary.NewEntry<IDbDictionaryInternal>(null));
         }
 

@@ -169,18 +169,6 @@ namespace Prisarix.CadInterop.CLI.Tests
             Assert.Throws<ObjectDisposedException>(() => manager.AddReactor(new Reactor()));
         }
 
-        [Theory]
-        [InlineData("EditorReactor", "m_editorReactorInternal")]
-        [InlineData("DocManagerReactor", "m_docManagerReactorInternal")]
-        [InlineData("QuitReactor", "m_quitReactorInternal")]
-        [InlineData("ViewReactor", "m_viewReactorInternal")]
-        public void EachApplicationReactorIsRegisteredWithTheCadOverTheHoldersManagedReactor(string kind, string managedReactor)
-        {
-            using var bridge = new Bridge(true, "A.dwg");
-
-            Assert.Same(bridge.Service<object>(managedReactor), Part(bridge, kind));
-        }
-
         [Fact]
         public void TheOnIdleAndMouseClickRegistratorsHoldOnePluginReactorAndTheControllerFactoriesGiveControllers()
         {

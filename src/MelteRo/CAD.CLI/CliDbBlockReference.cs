@@ -6,11 +6,11 @@ namespace Prisarix.CadInterop.CLI;
 
 internal sealed unsafe partial class CliDbBlockReference : CliDbEntity, IDbBlockReferenceInternal
 {
-    internal unsafe CliDbBlockReference(IGateDbBlockReference* blockReference, ICadDatabaseCachingFactory databaseFactory)
-        : base((IGateCadDbEntity*)blockReference, databaseFactory)
-    {
-        m_blockReference = blockReference;
-    }
+	internal unsafe CliDbBlockReference(IGateDbBlockReference* blockReference, ICadDatabaseCachingFactory databaseFactory)
+		: base((IGateCadDbEntity*)blockReference, databaseFactory)
+	{
+		m_blockReference = blockReference;
+	}
 
 	private IGateDbBlockReference* m_blockReference;
 }

@@ -7,12 +7,12 @@ namespace Prisarix.CadInterop.CLI;
 
 internal sealed unsafe partial class CliDbDictionary : CliDbObject, IDbDictionaryInternal
 {
-    internal unsafe CliDbDictionary(IGateDbDictionary* dictionary, IDbDictionaryEntryFactoryProvider dbDictionaryEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
-        : base((IGateCadDbObject*)dictionary, databaseFactory)
-    {
-        m_dictionary = dictionary;
-        m_dbDictionaryEntryFactoryProvider = dbDictionaryEntryFactoryProvider;
-    }
+	internal unsafe CliDbDictionary(IGateDbDictionary* dictionary, IDbDictionaryEntryFactoryProvider dbDictionaryEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
+		: base((IGateCadDbObject*)dictionary, databaseFactory)
+	{
+		m_dictionary = dictionary;
+		m_dbDictionaryEntryFactoryProvider = dbDictionaryEntryFactoryProvider;
+	}
 
 	private DbDictionaryEntryFactory? m_dbDictionaryEntryFactory;
 	private IGateDbDictionary* m_dictionary;

@@ -7,12 +7,12 @@ namespace Prisarix.CadInterop.CLI;
 
 internal sealed unsafe partial class CliDbPolygonMesh : CliDbEntity, IDbPolygonMeshInternal
 {
-    internal unsafe CliDbPolygonMesh(IGateDbPolygonMesh* mesh, IDbPolygonMeshEntryFactoryProvider polygonMeshEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
-        : base((IGateCadDbEntity*)mesh, databaseFactory)
-    {
-        m_mesh = mesh;
-        m_polygonMeshEntryFactoryProvider = polygonMeshEntryFactoryProvider;
-    }
+	internal unsafe CliDbPolygonMesh(IGateDbPolygonMesh* mesh, IDbPolygonMeshEntryFactoryProvider polygonMeshEntryFactoryProvider, ICadDatabaseCachingFactory databaseFactory)
+		: base((IGateCadDbEntity*)mesh, databaseFactory)
+	{
+		m_mesh = mesh;
+		m_polygonMeshEntryFactoryProvider = polygonMeshEntryFactoryProvider;
+	}
 
 	private IGateDbPolygonMesh* m_mesh;
 	private DbPolygonMeshEntryFactory? m_polygonMeshEntryFactory;

@@ -19,7 +19,6 @@ namespace Prisarix.CadInterop.CLI
 
         private unsafe Native.IInputPointManager* m_inputPointManager;
 
-        /// <summary>Registers the native input reactors over their managed parts with the CAD's input point manager.</summary>
         internal unsafe CLIInputPointManager(Native.IInputPointManager* inputPointManager, ICadDocumentCachingFactory cadDocumentCachingFactory)
         {
             m_inputPointManager = inputPointManager;

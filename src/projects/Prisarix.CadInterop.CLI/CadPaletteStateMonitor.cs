@@ -9,7 +9,6 @@ namespace Prisarix.CadInterop.CLI
     {
         private long m_data;
 
-        /// <summary>Whether the CAD's palette that this monitor watches is still open.</summary>
         internal unsafe bool IsAlive()
         {
             fixed (CadPaletteStateMonitor* self = &this)

@@ -11,7 +11,6 @@ namespace Prisarix.CadInterop.CLI
 
         private unsafe global::CLI.IDocManagerReactor* m_cliDocManagerReactor;
 
-        /// <summary>Registers the native reactor over the managed one with the CAD for as long as this lives.</summary>
         internal unsafe DocManagerReactorRegistratorInternal(Native.IDocManagerReactor* nativeDocManagerReactor, DocManagerReactorInternal managedDocManagerReactor)
         {
             m_nativeDocManagerReactor = nativeDocManagerReactor;

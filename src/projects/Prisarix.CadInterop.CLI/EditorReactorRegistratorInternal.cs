@@ -11,7 +11,6 @@ namespace Prisarix.CadInterop.CLI
 
         private unsafe global::CLI.IEditorReactor* m_cliEditorReactor;
 
-        /// <summary>Registers the native reactor over the managed one with the CAD for as long as this lives.</summary>
         internal unsafe EditorReactorRegistratorInternal(Native.IEditorReactor* nativeEditorReactor, EditorReactorInternal managedEditorReactor)
         {
             m_nativeEditorReactor = nativeEditorReactor;

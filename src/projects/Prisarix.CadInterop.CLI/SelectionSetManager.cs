@@ -14,7 +14,6 @@ namespace Prisarix.CadInterop.CLI
 
         private ICadDatabaseCachingFactory m_cadDatabaseCachingFactory;
 
-        /// <summary>Registers the native selection set reactor over its managed part with the document's selection set manager.</summary>
         internal unsafe SelectionSetManager(Native.ISelectionSetManager* selectionSetManager, ICadDatabaseCachingFactory cadDatabaseCachingFactory)
         {
             m_selectionSetManager = selectionSetManager;

@@ -46,7 +46,6 @@ namespace Prisarix.CadInterop
             }
         }
 
-        /// <summary>Registers the plug-in's custom object class with the CAD, which calls back to create its objects.</summary>
         public unsafe void RegisterObject<T>(CadObjectDescriptor descriptor) where T : CadDbObjectBase
         {
             base.ThrowIfDisposed();
@@ -57,7 +56,6 @@ namespace Prisarix.CadInterop
             m_createCadDbObjectDelegates.Add(createCadDbObject);
         }
 
-        /// <summary>Registers the plug-in's custom entity class with the CAD, which calls back to create its entities.</summary>
         public unsafe void RegisterEntity<T>(CadObjectDescriptor descriptor) where T : CadDbEntityBase
         {
             base.ThrowIfDisposed();

@@ -4,7 +4,6 @@ using Prisarix.Scaffolding;
 
 namespace Prisarix.CadInterop
 {
-    /// <summary>Keeps the CAD object descriptor that each plug-in class was registered with.</summary>
     internal sealed class CadObjectDescriptorKeeper : Disposable
     {
         private Dictionary<Type, CadObjectDescriptor> m_descriptors = new Dictionary<Type, CadObjectDescriptor>();
@@ -17,17 +16,11 @@ namespace Prisarix.CadInterop
             m_descriptors[type] = descriptor;
         }
 
-        /// <exception cref="KeyNotFoundException">The class was not registered.</exception>
         internal CadObjectDescriptor Get(Type type)
         {
             base.ThrowIfDisposed();
             Guard.ThrowIf.Argument.IsNull(type, nameof(type));
             return m_descriptors[type];
-        }
-
-        protected sealed override void FreeManagedResources()
-        {
-            m_descriptors.Clear();
         }
     }
 }

@@ -30,7 +30,6 @@ namespace Prisarix.CadInterop
             }
         }
 
-        /// <summary>Makes a palette set in the CAD; destroying it drops it from this factory.</summary>
         public unsafe CadPaletteSet Create(PaletteSetId id)
         {
             base.ThrowIfDisposed();

@@ -17,11 +17,6 @@ namespace Prisarix.CadInterop
             return (CadDbEntityBase)CreateObjectInternal(type);
         }
 
-        /// <summary>
-        /// Creates the plug-in's object of the type and, from the CAD's primitives factory, its native
-        /// counterpart: a custom object of the class that the type was registered with, implemented
-        /// by the bridge's native object that holds the plug-in's object.
-        /// </summary>
         private unsafe CadDbObjectBase CreateObjectInternal(Type type)
         {
             CadObjectDescriptor descriptor = m_cadObjectDescriptorKeeper.Get(type);
@@ -40,7 +35,6 @@ namespace Prisarix.CadInterop
             return managedObject;
         }
 
-        /// <summary>The plug-in's object that the bridge's native object implements a custom object for.</summary>
         internal unsafe CadDbObjectBase GetCustomObject(CliCadDbObject* implementation)
         {
             base.ThrowIfDisposed();

@@ -29,7 +29,6 @@ namespace Prisarix.CadInterop
             }
         }
 
-        /// <summary>Makes, with the CAD's factory, the native mode that the CAD holds for the plug-in's mode.</summary>
         internal unsafe CustomOsnapModeInternal Create(ICustomOsnapMode customOsnapMode)
         {
             base.ThrowIfDisposed();

@@ -2,7 +2,6 @@ using Prisarix.CadInterop.CustomOsnapMode;
 
 namespace Prisarix.CadInterop
 {
-    /// <summary>The native custom object snap mode that the CAD holds for a plug-in's mode.</summary>
     internal sealed class CustomOsnapModeInternal
     {
         private unsafe global::CLI.ICustomOsnapMode* m_customOsnapMode;

@@ -4,7 +4,6 @@ namespace Prisarix.CadInterop
 {
     internal sealed partial class EditorUIContextMenuManagerInternal
     {
-        /// <summary>Attaches the plug-in's menu to the CAD's context menu of a kind of object.</summary>
         public unsafe void AddMenu(MenuDescriptor descriptor, CadObjectDescriptor objectDescriptor)
         {
             base.ThrowIfDisposed();

@@ -11,7 +11,6 @@ using System.Runtime.CompilerServices;
 
 unsafe internal sealed class CadPaletteInternal : CadPalettes.ICadPalette, ICadPaletteStateMonitorWatcher
 {
-    /// <summary>Watches the CAD's palette through a native monitor that tells of its size and of its closing.</summary>
     unsafe internal CadPaletteInternal(Native.ICadPalette* cadPalette, PaletteId paletteId)
     {
         Guard.ThrowIf.Argument.IsNullPointer(cadPalette, nameof(cadPalette));

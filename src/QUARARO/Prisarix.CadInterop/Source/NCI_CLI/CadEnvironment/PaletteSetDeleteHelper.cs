@@ -18,7 +18,6 @@ namespace Prisarix.CadInterop
             m_paletteSets = paletteSets;
         }
 
-        /// <summary>Drops the palette set from the factory's sets and destroys it in the CAD.</summary>
         public void Invoke()
         {
             m_paletteSets.Remove((nint)m_paletteSet);

@@ -4,7 +4,6 @@ namespace Prisarix.CadInterop.Exceptions
 {
     internal static partial class WinErrorCode
     {
-        /// <summary>The system's message for an error code.</summary>
         internal static string ToString(uint error)
         {
             return Marshal.GetPInvokeErrorMessage((int)error);

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-/// <summary>The bridge's native reactor that the CAD calls to check the bridge's version.</summary>
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct CLI_CadEnvironmentReactor

@@ -3,10 +3,6 @@ namespace Prisarix.CadInterop;
 using Prisarix.CadInterop.Exceptions;
 using Prisarix.Scaffolding;
 
-/// <summary>
-/// Wraps what the CAD hands the bridge: the environment that the CAD gives once the version
-/// checker of the environment reactor accepted it, and the native services of that environment.
-/// </summary>
 internal sealed unsafe class CadEnvironmentInternalProvider : Disposable
 {
     private Native.ICadEnvironment* m_environment;
@@ -32,8 +28,6 @@ internal sealed unsafe class CadEnvironmentInternalProvider : Disposable
         }
     }
 
-    /// <summary>The CAD's native service of type T.</summary>
-    /// <exception cref="CadApplicationNotRunningException">The service belongs to the CAD application, which is not running.</exception>
     internal T* Service<T>() where T : unmanaged
     {
         ThrowIfDisposed();

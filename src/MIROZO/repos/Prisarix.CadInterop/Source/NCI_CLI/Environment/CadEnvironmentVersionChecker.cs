@@ -2,11 +2,6 @@ namespace Prisarix.CadInterop;
 
 using System.Runtime.InteropServices;
 
-/// <summary>
-/// What the CAD calls, through the environment reactor, to check the bridge before it hands over
-/// its services: the CAD passes its application information and the size it has, and the bridge
-/// accepts a CAD whose application information has the layout it was built for.
-/// </summary>
 internal sealed class CadEnvironmentVersionChecker
 {
     [UnmanagedFunctionPointer(CallingConvention.StdCall)]

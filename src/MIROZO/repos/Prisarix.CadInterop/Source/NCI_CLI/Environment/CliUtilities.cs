@@ -4,10 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-/// <summary>
-/// Creates the bridge's native lifetime reactors, through which the CAD tells the caching
-/// factories that it destroyed a database or a document; it keeps their callbacks alive.
-/// </summary>
 internal sealed unsafe class CliUtilities
 {
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
