@@ -12,7 +12,7 @@ internal sealed unsafe class CadDatabase(Native.ICadDatabase* _database,
                                          DatabaseReactorFactory _databaseReactorFactory
 ) : Disposable, ICadDatabase
 {
-    private DatabaseReactorInternal m_managedDatabaseReactor;
+    private DatabaseReactorInternal m_managedDatabaseReactor = new DatabaseReactorInternal();
     private CLI.IDatabaseReactor* m_cliDatabaseReactor;
     private CadDatabaseId m_id;
     private Native.ICadDatabase* m_database = _database;
