@@ -12,16 +12,16 @@ internal unsafe sealed class CadCommandLineManagerInternal : Disposable, ICadCom
     {
         this.m_nativeDocManager = nativeDocManager;
         this.m_dispatcher = dispatcher;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(nativeDocManager, "nativeDocManager");
             Guard.ThrowIf.Argument.IsNull(dispatcher, "dispatcher");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

@@ -14,17 +14,17 @@ internal unsafe sealed class CliDbObjectReactorFactory : Disposable
         this.m_environmentProvider = environmentProvider;
         this.m_managedDbObjectReactorFactory = managedDbObjectReactorFactory;
         this.m_objectMapping = objectMapping;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(environmentProvider, "environmentProvider");
             Guard.ThrowIf.Argument.IsNull(managedDbObjectReactorFactory, "managedDbObjectReactorFactory");
             Guard.ThrowIf.Argument.IsNull(objectMapping, "objectMapping");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

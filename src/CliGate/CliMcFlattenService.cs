@@ -11,15 +11,15 @@ internal unsafe class CliMcFlattenService : Disposable, IMcFlattenService
     internal unsafe CliMcFlattenService(Native.IMcFlattenService *mcFlattenService)
     {
         this.m_mcFlattenService = mcFlattenService;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(mcFlattenService, "mcFlattenService");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

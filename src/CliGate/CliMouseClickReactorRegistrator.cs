@@ -33,17 +33,17 @@ internal unsafe sealed class CliMouseClickReactorRegistrator : Disposable, IMous
     internal CliMouseClickReactorRegistrator(MouseClickReactorInternal managedMouseReactor)
     {
         this.m_managedMouseReactor = managedMouseReactor;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(managedMouseReactor, "managedMouseReactor");
             m_handle = GCHandle.Alloc(managedMouseReactor);
             m_nativeMouseReactor = global::Module1.NewMouseClickReactor(GCHandle.ToIntPtr(m_handle));
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

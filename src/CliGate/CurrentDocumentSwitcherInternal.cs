@@ -11,15 +11,15 @@ internal sealed class CurrentDocumentSwitcherInternal : Disposable, ICurrentDocu
     internal CurrentDocumentSwitcherInternal(CliDocManager docManager)
     {
         m_docManager = docManager;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(docManager, "docManager");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 this.Dispose(true);
         }
     }

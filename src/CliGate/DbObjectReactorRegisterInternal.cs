@@ -25,16 +25,16 @@ internal unsafe sealed class DbObjectReactorRegisterInternal : Disposable, IDbOb
         this.m_cliDbObjectReactorFactory = cliDbObjectReactorFactory;
         m_registeredReactors = new Dictionary<ICadDbObjectReadOnly, DbObjectReactorWrapper>();
         m_registeredDeleteCallbacks = new Dictionary<ICadDbObjectReadOnly, DeleteCallbackDelegate>();
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(listenerRegister, "listenerRegister");
             Guard.ThrowIf.Argument.IsNull(cliDbObjectReactorFactory, "cliDbObjectReactorFactory");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

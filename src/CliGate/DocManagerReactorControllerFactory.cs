@@ -12,15 +12,15 @@ internal unsafe sealed class DocManagerReactorControllerFactory : Disposable, ID
     internal DocManagerReactorControllerFactory(Native.IDocManagerReactor *reactor)
     {
         this.m_reactor = reactor;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(reactor, "reactor");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

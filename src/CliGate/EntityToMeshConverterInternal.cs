@@ -16,17 +16,17 @@ internal unsafe sealed class EntityToMeshConverterInternal : Disposable, IEntity
         this.m_environmentProvider = environmentProvider;
         this.m_logger = logger;
         this.m_entityToMeshConverter = entityToMeshConverter;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(environmentProvider, "environmentProvider");
             Guard.ThrowIf.Argument.IsNull(logger, "logger");
             Guard.ThrowIf.Argument.IsNullPointer(entityToMeshConverter, "entityToMeshConverter");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

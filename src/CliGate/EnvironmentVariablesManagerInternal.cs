@@ -10,15 +10,15 @@ internal unsafe sealed class EnvironmentVariablesManagerInternal : Disposable, I
 internal EnvironmentVariablesManagerInternal(Native.IEnvironmentVariablesManager *variablesManager)
     {
 	this.m_variablesManager = variablesManager;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
 	        Guard.ThrowIf.Argument.IsNullPointer(variablesManager, "variablesManager");
-            needsDispose = true;
+            constructed = true;
 	    }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

@@ -13,16 +13,16 @@ internal class InputPointManagerFactory : Disposable, IInputPointManagerFactory
     {
         this.m_environmentProvider = environmentProvider;
         this.m_logger = logger;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(environmentProvider, "environmentProvider");
             Guard.ThrowIf.Argument.IsNull(logger, "logger");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

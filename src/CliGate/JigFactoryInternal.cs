@@ -13,15 +13,15 @@ internal unsafe sealed class JigFactoryInternal : Disposable, IJigFactory
     {
         this.m_jigFactory = jigFactory;
         this.m_cadPrimitivesFactoryInternal = cadPrimitivesFactoryInternal;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(cadPrimitivesFactoryInternal, "cadPrimitivesFactoryInternal");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

@@ -11,16 +11,16 @@ internal unsafe sealed class MTextCreatorInternal : Disposable, IMTextCreator
     {
         this.m_cadPrimitivesFactory = cadPrimitivesFactory;
         this.m_dbMTextCookieFactory = dbMTextCookieFactory;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(cadPrimitivesFactory, "cadPrimitivesFactory");
             Guard.ThrowIf.Argument.IsNullPointer(dbMTextCookieFactory, "dbMTextCookieFactory");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

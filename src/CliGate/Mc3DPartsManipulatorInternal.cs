@@ -10,15 +10,15 @@ internal unsafe class Mc3DPartsManipulatorInternal : Disposable, IMc3DPartsManip
     internal Mc3DPartsManipulatorInternal(Native.IMc3DPartsManipulator *mc3DPartsManipulator)
     {
         this.m_mc3DPartsManipulator = mc3DPartsManipulator;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(mc3DPartsManipulator, "mc3DPartsManipulator");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

@@ -9,15 +9,15 @@ internal unsafe sealed partial class ObjectMapping
     internal ObjectMapping(CadObjectFactory cadObjectFactory)
     {
         m_cadObjectFactory = cadObjectFactory;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(cadObjectFactory, "cadObjectFactory");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

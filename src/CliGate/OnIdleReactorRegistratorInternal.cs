@@ -33,17 +33,17 @@ internal unsafe sealed class OnIdleReactorRegistratorInternal : Disposable, IOnI
     internal OnIdleReactorRegistratorInternal(OnIdleReactorInternal onIdleReactorInternal)
     {
         this.m_onIdleReactorInternal = onIdleReactorInternal;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(onIdleReactorInternal, "onIdleReactorInternal");
             m_handle = GCHandle.Alloc(onIdleReactorInternal);
             m_nativeOnIdleReactor = global::Module1.NewOnIdleReactor(GCHandle.ToIntPtr(m_handle));
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

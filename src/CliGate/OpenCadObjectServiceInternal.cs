@@ -17,16 +17,16 @@ internal unsafe sealed partial class OpenCadObjectServiceInternal : Disposable, 
     {
         m_openCadObjectService = openCadObjectService;
         m_objectMapping = objectMapping;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(openCadObjectService, "openCadObjectService");
             Guard.ThrowIf.Argument.IsNull(objectMapping, "objectMapping");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

@@ -12,15 +12,15 @@ internal unsafe sealed class QuitReactorControllerFactory : Disposable, IQuitRea
     internal QuitReactorControllerFactory(Native.IQuitReactor *reactor)
     {
         this.m_reactor = reactor;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(reactor, "reactor");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

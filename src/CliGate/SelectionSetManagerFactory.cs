@@ -18,17 +18,17 @@ internal sealed class SelectionSetManagerFactory : Disposable, ISelectionSetMana
         this.m_environmentProvider = environmentProvider;
         this.m_logger = logger;
         this.m_cadDatabaseCachingFactory = cadDatabaseCachingFactory;
-        var needsDispose = false;
+        var constructed = false;
         try
         {
             Guard.ThrowIf.Argument.IsNull(environmentProvider, "environmentProvider");
             Guard.ThrowIf.Argument.IsNull(logger, "logger");
             Guard.ThrowIf.Argument.IsNull(cadDatabaseCachingFactory, "cadDatabaseCachingFactory");
-            needsDispose = true;
+            constructed = true;
         }
         finally
         {
-            if (!needsDispose)
+            if (!constructed)
                 Dispose(true);
         }
     }

@@ -13,7 +13,7 @@ namespace Prisarix.CadInterop.CLI
             m_newDocument = newDocument;
             m_previousDocument = previousDocument;
 
-            bool releaseCurrent = false;
+            bool constructed = false;
 
             try
             {
@@ -22,11 +22,11 @@ namespace Prisarix.CadInterop.CLI
                 if (m_newDocument != m_previousDocument)
                     m_newDocument.MakeCurrent(m_previousDocument == null);
 
-                releaseCurrent = true;
+                constructed = true;
             }
             finally
             {
-                if (!releaseCurrent)
+                if (!constructed)
                     Dispose(true);
             }
         }

@@ -14,17 +14,17 @@ internal sealed unsafe class MTextInternal : Disposable, IMTextInternal
     {
         m_mTextCookie = mTextCookie;
         m_dbMTextCookieFactory = dbMTextCookieFactory;
-        var result = false;
+        var constructed = false;
 
         try
         {
             Guard.ThrowIf.Argument.IsNullPointer(mTextCookie, nameof(mTextCookie));
             Guard.ThrowIf.Argument.IsNullPointer(dbMTextCookieFactory, nameof(dbMTextCookieFactory));
-            result = true;
+            constructed = true;
         }
         finally
         {
-            if (!result)
+            if (!constructed)
             {
                 base.Dispose(true);
             }
