@@ -20,7 +20,7 @@ internal sealed class GiWorldDraw : GiCommonDraw, IGiWorldDraw
     }
     #endregion
 
-    #region GiWordDraw implementation
+    #region IGiWorldDraw implementation
     public IGiWorldGeometry Geometry()
     {
         ThrowIfDisposed();

@@ -74,10 +74,10 @@ internal unsafe sealed class DbObjectReactorRegisterInternal : Disposable, IDbOb
             while (enumerator.MoveNext())
             {
                 KeyValuePair<ICadDbObjectReadOnly, DbObjectReactorWrapper> entry = enumerator.Current;
-                var temp = entry.Value;
-                if (temp.CliReactor() == reactor)
+                var wrapper = entry.Value;
+                if (wrapper.CliReactor() == reactor)
                 {
-                    cliReactor = temp.CliReactor();
+                    cliReactor = wrapper.CliReactor();
                     key = entry.Key;
                     break;
                 }

@@ -32,9 +32,9 @@ internal unsafe sealed partial class ObjectMapping
     public bool TryMap<T>(IGateCadDbObject *obj, ref T mappedObject) where T : ICadDbObject
     {
         ThrowIfDisposed();
-        var temp = MapInternal(obj);
-        mappedObject = temp is T mapped ? mapped : default(T);
-        return temp is T;
+        var dbObject = MapInternal(obj);
+        mappedObject = dbObject is T mapped ? mapped : default(T);
+        return dbObject is T;
     }
 
     private ICadDbObject MapInternal(IGateCadDbObject *obj)

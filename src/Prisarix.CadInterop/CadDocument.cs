@@ -8,7 +8,7 @@ namespace Prisarix.CadInterop
 {
     internal sealed class CadDocument : Disposable, ICadDocument
     {
-        private bool m_wasClose;
+        private bool m_wasClosed;
         private unsafe Native.ICadDocument* m_document;
         private IInputPointManagerCachingFactory m_inputPointManagerCachingFactory;
         private ICadDatabaseCachingFactory m_cadDatabaseCachingFactory;
@@ -20,7 +20,7 @@ namespace Prisarix.CadInterop
             ICadDatabaseCachingFactory cadDatabaseCachingFactory,
             ISelectionSetManagerFactory selectionSetManagerFactory)
         {
-            m_wasClose = false;
+            m_wasClosed = false;
             m_document = document;
             m_inputPointManagerCachingFactory = inputPointManagerCachingFactory;
             m_cadDatabaseCachingFactory = cadDatabaseCachingFactory;
@@ -58,7 +58,7 @@ namespace Prisarix.CadInterop
 
         public void WasClosed()
         {
-            m_wasClose = true;
+            m_wasClosed = true;
         }
 
         internal unsafe void MakeCurrent(bool activate)
@@ -84,7 +84,7 @@ namespace Prisarix.CadInterop
 
         private void ThrowIfClosed()
         {
-            if (m_wasClose)
+            if (m_wasClosed)
             {
                 throw new DocumentWasClosedException();
             }

@@ -50,8 +50,8 @@ unsafe internal sealed class CadPaletteInternal : CadPalettes.ICadPalette, ICadP
     public void OnSizeChanged(int width, int height)
     {
         var paletteSize = new CadPaletteDimensions(height, width);
-        var eventArhs = new CadPaletteDimensionsEventArgs(paletteSize);
-        SizeChanged?.Invoke(this, eventArhs);
+        var eventArgs = new CadPaletteDimensionsEventArgs(paletteSize);
+        SizeChanged?.Invoke(this, eventArgs);
     }
 
     unsafe private Native.ICadPalette* m_cadPalette;

@@ -46,9 +46,9 @@ namespace Prisarix.CadInterop
             base.ThrowIfDisposed();
             Guard.ThrowIf.Argument.IsNull(descriptor, nameof(descriptor));
             bool isRemoved;
-            var indexDescriptor = m_menus[descriptor];
+            var objectDescriptor = m_menus[descriptor];
           
-            isRemoved = RemoveMenu(descriptor, indexDescriptor);
+            isRemoved = RemoveMenu(descriptor, objectDescriptor);
             m_menus.Remove(descriptor);
             if(!isRemoved)
             {
