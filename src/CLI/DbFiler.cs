@@ -20,7 +20,7 @@ internal sealed class DbFiler : Disposable, IDbFiler
         bool completed = false;
         try
         {
-            ThrowIf.Argument.IsNullPointer((void*)filer, "filer");
+            ThrowIf.Argument.IsNullPointer(filer, "filer");
             m_filer = filer;
 
             completed = true;

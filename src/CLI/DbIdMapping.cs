@@ -25,7 +25,7 @@ internal sealed partial class DbIdMapping : Disposable, IDbIdMapping
         bool completed = false;
         try
         {
-            ThrowIf.Argument.IsNullPointer((void*)idMapping, "idMapping");
+            ThrowIf.Argument.IsNullPointer(idMapping, "idMapping");
             ThrowIf.Argument.IsNull<ICadDatabaseCachingFactory>(cadDatabaseCachingFactory, "cadDatabaseCachingFactory");
 
             completed = true;

@@ -15,7 +15,7 @@ internal sealed class NativeObjectWrapper : INativeObjectWrapper
     {
         // Set members
         m_nativeObject = nativeObject;
-        ThrowIf.Argument.IsNullPointer((void*)nativeObject, "nativeObject");
+        ThrowIf.Argument.IsNullPointer(nativeObject, "nativeObject");
     }
     #endregion
 

@@ -15,9 +15,8 @@ internal unsafe sealed partial class ObjectMapping : Disposable, IObjectMapping
     public unsafe bool TryMap(IGateCadDbObject *obj, ref ICadDbObject mappedObject)
     {
         ThrowIfDisposed();
-        var temp = MapInternal(obj);
-        mappedObject = temp;
-        return temp != null;
+        mappedObject = MapInternal(obj);
+        return mappedObject != null;
     }
 
     internal void SetCadPrimitivesFactory(CadPrimitivesFactoryInternal cadPrimitivesFactoryInternal)

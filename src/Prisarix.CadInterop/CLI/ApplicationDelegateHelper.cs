@@ -25,11 +25,9 @@ namespace Prisarix.CadInterop.CLI
 
         public void Invoke()
         {
-            ICadDocument doc = m_document;
-
-            if (doc != null)
+            if (m_document != null)
             {
-                using CadDocumentCookie cookie = new CadDocumentCookie(doc, true);
+                using CadDocumentCookie cookie = new CadDocumentCookie(m_document, true);
 
                 ApplicationState context = new ApplicationState(cookie);
 

@@ -28,7 +28,7 @@ internal class CliDbObject : ICadDbObject, ICadDbObjectInternal, IDbObjectContro
         m_object = @object;
         m_databaseFactory = databaseFactory;
 
-        Guard.ThrowIf.Argument.IsNullPointer((void*)@object, nameof(@object));
+        Guard.ThrowIf.Argument.IsNullPointer(@object, nameof(@object));
         Guard.ThrowIf.Argument.IsNull(databaseFactory, nameof(databaseFactory));
     }
 

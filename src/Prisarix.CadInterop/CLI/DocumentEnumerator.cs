@@ -36,11 +36,9 @@ namespace Prisarix.CadInterop.CLI
 
         private unsafe void NativeReleaseIterator()
         {
-            var iterator = m_iterator;
-
-            if (iterator != null)
+            if (m_iterator != null)
             {
-                m_deleteDelegate(iterator);
+                m_deleteDelegate(m_iterator);
                 m_iterator = null;
             }
         }

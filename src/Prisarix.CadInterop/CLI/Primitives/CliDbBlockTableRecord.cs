@@ -29,8 +29,7 @@ namespace Prisarix.CadInterop.CLI.Primitives
 
         public IDbObjectEnumerable NewIterator(bool skipErasedEntities)
         {
-            var deleteIteratorDelegate = new DeleteDbObjectIteratorDelegate(DeleteIterator);
-            return new CliDbObjectEnumerable(new CreateDbObjectIteratorDelegate(CreateIterator), deleteIteratorDelegate, skipErasedEntities);
+            return new CliDbObjectEnumerable(new CreateDbObjectIteratorDelegate(CreateIterator), new DeleteDbObjectIteratorDelegate(DeleteIterator), skipErasedEntities);
         }
 
         #endregion
