@@ -42,8 +42,9 @@ namespace Prisarix.CadInterop.Objects
             try
             {
                 Guard.ThrowIf.Argument.IsNull(dbObject, nameof(dbObject));
-                m_object = ((NativeObjectWrapper)dbObject.NativeObject).ToPointer();
-                Throw.IfFail(global::Module1.IGateCadDbObject_DisableUndoRecording(m_object, true));
+                IGateCadDbObject* nativeObject = ((NativeObjectWrapper)dbObject.NativeObject).ToPointer();
+                Throw.IfFail(global::Module1.IGateCadDbObject_DisableUndoRecording(nativeObject, true));
+                m_object = nativeObject;
                 constructed = true;
             }
             finally

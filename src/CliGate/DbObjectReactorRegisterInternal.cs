@@ -58,9 +58,17 @@ internal unsafe sealed class DbObjectReactorRegisterInternal : Disposable, IDbOb
         m_registeredDeleteCallbacks.Add(dbObject, deleteCallback);
         DbObjectReactor *cliReactor = m_cliDbObjectReactorFactory.Create(reactor);
         m_registeredReactors.Add(dbObject, new DbObjectReactorWrapper(cliReactor));
-        Throw.IfFail(global::Module1.IDbObjectReactorListenerRegister_AddReactor(m_listenerRegister,
-            ((NativeObjectWrapper)dbObject.NativeObject).ToPointer(), (CLI.IDbObjectReactor*)cliReactor,
-            Marshal.GetFunctionPointerForDelegate(deleteCallback)));
+        try
+        {
+            Throw.IfFail(global::Module1.IDbObjectReactorListenerRegister_AddReactor(m_listenerRegister,
+                ((NativeObjectWrapper)dbObject.NativeObject).ToPointer(), (CLI.IDbObjectReactor*)cliReactor,
+                Marshal.GetFunctionPointerForDelegate(deleteCallback)));
+        }
+        catch
+        {
+            RemoveWrapper((CLI.IDbObjectReactor*)cliReactor);
+            throw;
+        }
     }
 
     internal void RemoveWrapper(CLI.IDbObjectReactor *reactor)

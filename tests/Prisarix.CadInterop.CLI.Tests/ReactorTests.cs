@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Prisarix.CadInterop.Exceptions;
 using Prisarix.CadInterop.Objects;
 using Prisarix.CadInterop.Objects.CustomObjects;
 using Prisarix.CadInterop.Objects.Primitives;
@@ -55,6 +56,8 @@ namespace Prisarix.CadInterop.CLI.Tests
             ICadDbObject circle = null;
             Assert.True(bridge.Service<OpenCadObjectServiceInternal>("m_openCadObjectService").TryOpen(new ObjectId(db.Add("Circle", db.ModelSpace).Id), OpenMode.ForRead, ref circle));
             bridge.Service<DbObjectReactorRegisterInternal>("m_dbObjectReactorRegister").AddReactor(circle, reactor);
+            dbObject.Erased = true;
+            Assert.Throws<WasErasedException>(() => bridge.Service<DbObjectReactorRegisterInternal>("m_dbObjectReactorRegister").AddReactor(box, reactor));
             bridge.Cad.CloseDrawing(bridge.Cad.Documents[0]);
 
             Assert.Empty(bridge.Cad.ObjectReactors);
