@@ -109,11 +109,12 @@ internal static unsafe partial class Module1
         IGateCadDbObject* dbObject, CLI.IDbObjectReactor* reactor, nint deleteCallback)
     {
         Cad cad = Get<Cad>(self);
-        if (Get<DbObject>(dbObject).Erased)
+        DbObject target = Get<DbObject>(dbObject);
+        if (target.Erased)
         {
             return ErrorStatus.WasErased;
         }
-        cad.ObjectReactors.Add((Get<DbObject>(dbObject), (nint)reactor, deleteCallback));
+        cad.ObjectReactors.Add((target, (nint)reactor, deleteCallback));
         cad.Register(reactor, "DbObjectReactor");
         return ErrorStatus.Ok;
     }
